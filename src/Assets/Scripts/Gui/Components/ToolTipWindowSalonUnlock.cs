@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ToolTipWindowSalonUnlock : MonoBehaviour
+{
+	public UILabel starsNeededLabel;
+
+	public void Refresh(int starsNeeded)
+	{
+		starsNeededLabel.text = ""+starsNeeded;
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class LvlSummaryStateClosed : LvlSummaryFsmState
+{
+
+
+
+
+    void OnEnable()
+    {
+        Summary.Close();
+    }
+
+
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class LvlSummaryStateReadyToClose : LvlSummaryFsmState
+{
+    
+
+
+    
+    void OnEnable()
+    {
+        GetComponent<BoxCollider>().enabled = false;
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BonusTypeLvlDesignator : MonoBehaviour {
+	void Start () {
+		ObjectManager.LevelManager.BonusTypeLvl = true;
+		Destroy(this.gameObject);
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ElementGoalRequestSource : MonoBehaviour {
+	
+	
+	private void OnTaskDone()
+	{
+		NotificationCenter.DefaultCenter.PostNotification(gameObject, "ElementTaken");
+	}
+
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+[RequireComponent(typeof(DisableRequestsTutorial))]
+public class DisableAllRequestsButOneBanditTutorial : MonoBehaviour {
+	
+	
+	public void OnShow() {
+		GameObject bandit = GameObject.FindGameObjectWithTag("Bandit");
+		if (bandit == null) {
+			Debug.LogError("DisableAllRequestsButOneBanditTutorial - No bandit found");
+		}
+		
+		LevelControlRequestSource disabledSource = bandit.GetComponentInChildren<LevelControlRequestSource>();
+		if (disabledSource == null) {
+			Debug.LogError("DisableAllRequestsButOneBanditTutorial - Bandit has no LevelControlRequestSource");
+		}
+		DisableRequestsTutorial disable = GetComponent<DisableRequestsTutorial>();
+		disable.disableException = disabledSource;
+		
+		disable.DisableControl();
+	}
+}

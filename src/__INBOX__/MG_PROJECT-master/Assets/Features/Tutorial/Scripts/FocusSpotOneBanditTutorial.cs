@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[RequireComponent(typeof(FocusSpotTutorial))]
+public class FocusSpotOneBanditTutorial : MonoBehaviour {
+	
+	public void OnShow() {
+		GameObject bandit = GameObject.FindGameObjectWithTag("Bandit");
+		if (bandit == null) {
+			Debug.LogError("FocusSpotOneBanditTutorial - No bandit found");
+		}
+		FocusSpotTutorial focus = GetComponent<FocusSpotTutorial>();
+		focus.target = bandit.transform;
+		focus.ShowFocusTutorial();
+	}
+}
