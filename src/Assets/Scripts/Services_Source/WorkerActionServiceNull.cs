@@ -1,5 +1,5 @@
 using UnityEngine;
-using LevelControl;
+using static LevelControl;
 
 public class WorkerActionServiceNull : IWorkerActionService {
 

@@ -180,9 +180,9 @@ public class NotificationCenter : MonoBehaviour
         }
 
     }
-    public void RemoveObserver(GameObject observer, string name, bool postponed)
+    public void RemoveObserver(GameObject observer, string name, bool keepAsLast)
     {
-        if (postponed)
+        if (keepAsLast)
         {
             StartCoroutine(RemoveObserverCoroutine(observer, name));
         }

@@ -118,7 +118,7 @@ public class ResourceManager:MonoBehaviour {
 	}
 
 	public void ApplyResourceContainer(ResourceContainer rContainer){
-		if(rContainer.ResourceType==EVERYDAY_RESOURCE_TYPE.REQUIREMENTS){//Applying resource requirements
+		if(rContainer.ResourceType==ResourceContainer.RESOURCE_CONTAINER_TYPE.REQUIREMENT){//Applying resource requirements
 			Food-=rContainer.Food;
 			Wood-=rContainer.Wood;
 			Gold-=rContainer.Gold;

@@ -1,0 +1,62 @@
+// The host's input: what the player does to the objects on the screen, found by path
+// ("Root/Child/Name", or the end of such a path).
+using System;
+using System.Linq;
+using UnityEngine;
+
+public static class PlayerInput {
+    public static GameObject Find(string path) {
+        foreach (GameObject root in Engine.Roots) {
+            GameObject found = Find(root.transform, "", path);
+            if (found != null) return found;
+        }
+        return null;
+    }
+
+    private static GameObject Find(Transform t, string prefix, string path) {
+        if (!t.gameObject.activeSelf) return null;
+        string full = prefix + t.name;
+        if (full == path || full.EndsWith("/" + path)) return t.gameObject;
+        foreach (Transform child in t) {
+            GameObject found = Find(child, full + "/", path);
+            if (found != null) return found;
+        }
+        return null;
+    }
+
+    private static GameObject Target(string path) {
+        GameObject go = Find(path);
+        if (go == null) Console.WriteLine("nothing on the screen at " + path);
+        return go;
+    }
+
+    public static T Widget<T>(string path) where T : Component {
+        GameObject go = Target(path);
+        return go == null ? null : go.GetComponent<T>();
+    }
+
+    /// An NGUI click: OnPress(true), OnPress(false), OnClick; a switched-off collider takes no clicks.
+    public static void Click(string path) {
+        GameObject go = Target(path);
+        if (go == null) return;
+        Collider c = go.GetComponent<Collider>();
+        if (c != null && !c.enabled) {
+            Console.WriteLine("disabled: " + path);
+            return;
+        }
+        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+    }
+
+    /// A tap in the world: the object's TBTap, then FingerGestures' tap at its screen point.
+    public static void Tap(string path) {
+        GameObject go = Target(path);
+        if (go == null) return;
+        Camera cam = Camera.main ?? UnityEngine.Object.FindObjectOfType<Camera>();
+        Vector2 point = cam == null ? Vector2.zero : (Vector2) cam.WorldToScreenPoint(go.transform.position);
+        if (!FingerGestures.Accepts(point)) return;
+        foreach (TBTap tb in go.GetComponents<TBTap>()) tb.RaiseTap();
+        FingerGestures.Tap(point);
+    }
+}

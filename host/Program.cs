@@ -1,0 +1,64 @@
+// The start: does what the Unity player does. Loads the first scene ("Intro", or the one named on the
+// command line), then reads the player's commands from standard input, one a line (see README.md).
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+public static class Program {
+    public static int Main(string[] args) {
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        Engine.SceneBuilder = Scenes.Build;
+        Engine.LoadNow(args.Length > 0 ? args[0] : "Intro", false);
+        string line;
+        while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            Console.WriteLine("> " + line);
+            if (!Run(line)) break;
+        }
+        Console.WriteLine("quit");
+        return 0;
+    }
+
+    /// Does one command; false when the game is closed.
+    public static bool Run(string line) {
+        string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        string arg = words.Length > 1 ? words[1] : "";
+        switch (words[0]) {
+            case "quit":
+                return false;
+            case "wait":
+                int frames = (int) Math.Round(float.Parse(arg) / Engine.FrameTime);
+                for (int i = 0; i < frames && !Engine.QuitRequested; i++) Engine.Frame();
+                break;
+            case "show":
+                TextScreen.Show();
+                break;
+            case "click":
+                PlayerInput.Click(arg);
+                break;
+            case "tap":
+                PlayerInput.Tap(arg);
+                break;
+            case "swipe":
+            case "swipe2":
+                FingerGestures.Swipe((FingerGestures.SwipeDirection) Enum.Parse(typeof(FingerGestures.SwipeDirection), arg, true), words[0] == "swipe2");
+                break;
+            case "type":
+                PlayerInput.Widget<UIInput>(arg).text = words.Length > 2 ? words[2] : "";
+                break;
+            case "slide":
+                PlayerInput.Widget<UISlider>(arg).sliderValue = float.Parse(words[2]);
+                break;
+            case "check":
+                PlayerInput.Widget<UICheckbox>(arg).isChecked = words[2] == "on";
+                break;
+            default:
+                Console.WriteLine("unknown command: " + words[0]);
+                break;
+        }
+        return !Engine.QuitRequested;
+    }
+}

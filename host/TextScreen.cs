@@ -1,0 +1,31 @@
+// The host's "screen": the loaded scenes, then each active object, indented under its parent, with
+// what a player would read off it (label text, sprite, slider value, checkbox state, input text).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public static class TextScreen {
+    public static void Show() {
+        Console.WriteLine("scenes: " + string.Join(", ", Engine.LoadedScenes));
+        foreach (GameObject root in Engine.Roots.Where(r => r.activeSelf)) Show(root.transform, 0);
+    }
+
+    private static void Show(Transform t, int depth) {
+        Console.WriteLine(new string(' ', depth * 2) + t.name + Describe(t.gameObject));
+        foreach (Transform child in t) {
+            if (child.gameObject.activeSelf) Show(child, depth + 1);
+        }
+    }
+
+    public static string Describe(GameObject go) {
+        List<string> parts = new List<string>();
+        foreach (UILabel l in go.GetComponents<UILabel>()) if (l.enabled) parts.Add("label \"" + l.text + "\"");
+        foreach (UISprite s in go.GetComponents<UISprite>()) if (s.enabled) parts.Add("sprite " + s.spriteName);
+        foreach (UISlider s in go.GetComponents<UISlider>()) parts.Add("slider " + s.sliderValue.ToString("0.##"));
+        foreach (UICheckbox c in go.GetComponents<UICheckbox>()) parts.Add("checkbox " + (c.isChecked ? "on" : "off"));
+        foreach (UIInput i in go.GetComponents<UIInput>()) parts.Add("input \"" + i.text + "\"");
+        foreach (UIButton b in go.GetComponents<UIButton>()) if (!b.isEnabled) parts.Add("disabled");
+        return parts.Count == 0 ? "" : "  [" + string.Join(", ", parts) + "]";
+    }
+}

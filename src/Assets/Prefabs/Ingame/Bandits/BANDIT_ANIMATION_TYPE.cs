@@ -1,0 +1,7 @@
+public enum BANDIT_ANIMATION_TYPE {
+    IDLE,
+    WALK,
+    FIGHT,
+    RUN,
+    DEATH
+}

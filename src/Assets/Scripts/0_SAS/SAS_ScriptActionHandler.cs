@@ -1,0 +1,1 @@
+public delegate void SAS_ScriptActionHandler(I_SAS_ScriptAction action);

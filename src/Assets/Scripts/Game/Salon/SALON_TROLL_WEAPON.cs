@@ -1,0 +1,6 @@
+public enum SALON_TROLL_WEAPON {
+    WEAPON_FLOWER,
+    WEAPON_LAVA,
+    WEAPON_LEAF,
+    WEAPON_PEON
+}

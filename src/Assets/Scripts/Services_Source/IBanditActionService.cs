@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface IBanditActionService {
+
+    IBanditAction CreateGoAndStealAction(float time);
+
+    IBanditAction CreateFightAction(Transform targetTransform, IMicroActionTask task);
+}

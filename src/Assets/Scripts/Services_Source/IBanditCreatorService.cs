@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IBanditCreatorService {
+
+    Bandit CreateBandit(GameObject prefab);
+}

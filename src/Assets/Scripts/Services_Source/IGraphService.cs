@@ -1,0 +1,6 @@
+public interface IGraphService {
+
+    GraphPath ShowPathToVertex(GraphVertex vertex);
+
+    void HidePath(GraphPath path);
+}

@@ -1,0 +1,6 @@
+public enum WORKER_TYPE {
+    ALL,
+    NONE,
+    WORKER,
+    TROLL
+}

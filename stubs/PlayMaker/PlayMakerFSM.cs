@@ -1,0 +1,57 @@
+// Stand-in for PlayMaker: a PlayMakerFSM holds an Fsm of named states and transitions; Event(name)
+// moves it along a transition; entering a state activates that state's object and enables its
+// component, leaving it disables the component. States and transitions are scene content.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace HutongGames.PlayMaker {
+    public class FsmState {
+        public string name;
+        public Behaviour component;
+        public GameObject activate;
+    }
+
+    public class FsmTransition {
+        public string from, eventName, to;
+    }
+
+    public class Fsm {
+        public List<FsmState> states = new List<FsmState>();
+        public List<FsmTransition> transitions = new List<FsmTransition>();
+        public FsmState ActiveState { get; private set; }
+
+        public void Enter(string stateName) {
+            FsmState next = states.First(s => s.name == stateName);
+            if (ActiveState != null && ActiveState.component != null) ActiveState.component.enabled = false;
+            ActiveState = next;
+            if (next.activate != null) next.activate.SetActive(true);
+            if (next.component != null) {
+                next.component.enabled = false;
+                next.component.enabled = true;
+            }
+        }
+
+        public void Event(string eventName) {
+            FsmTransition t = transitions.FirstOrDefault(x => x.eventName == eventName && (x.from == null || ActiveState != null && x.from == ActiveState.name));
+            if (t != null) Enter(t.to);
+        }
+    }
+
+    public class FsmInt {
+        public int Value;
+    }
+
+    public class FsmBool {
+        public bool Value;
+    }
+}
+
+public class PlayMakerFSM : MonoBehaviour {
+    public HutongGames.PlayMaker.Fsm Fsm = new HutongGames.PlayMaker.Fsm();
+    public string startState;
+
+    private void Start() {
+        if (!string.IsNullOrEmpty(startState)) Fsm.Enter(startState);
+    }
+}

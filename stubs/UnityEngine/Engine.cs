@@ -1,0 +1,258 @@
+// Stand-in for the Unity player's loop: the live objects, Awake/OnEnable/Start/Update/LateUpdate,
+// coroutines, Invoke, Destroy at the end of the frame, and scene loads handed to the host's SceneBuilder.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine {
+
+    public static class Engine {
+        /// Every live GameObject, in order of creation.
+        internal static readonly List<GameObject> World = new List<GameObject>();
+        /// The host builds the named scene's objects; false if it knows no such scene.
+        public static Func<string, bool> SceneBuilder;
+        /// While true, new GameObjects are assets (prefabs): not in the scene, never awoken.
+        public static bool AssetMode;
+        public const float FrameTime = 1f / 30f;
+
+        private static int deferDepth;
+        private static readonly List<Component> deferred = new List<Component>();
+        private static readonly List<(Object obj, float at)> toDestroy = new List<(Object, float)>();
+        private static readonly List<Invocation> invocations = new List<Invocation>();
+        private static readonly List<(string name, bool additive, AsyncOperation op)> loads = new List<(string, bool, AsyncOperation)>();
+        private static readonly List<string> loaded = new List<string>();
+
+        private class Invocation {
+            public MonoBehaviour target; public string method; public float at; public float repeat;
+        }
+
+        public static bool QuitRequested { get; internal set; }
+
+        /// The scenes loaded now: the last full load, then the additive ones.
+        public static IList<string> LoadedScenes { get { return loaded; } }
+
+        /// The root objects of the scene, active or not (assets excluded).
+        public static IEnumerable<GameObject> Roots {
+            get { return World.Where(g => g.transform.parent == null).ToList(); }
+        }
+
+        internal static void BeginDefer() { deferDepth++; }
+
+        internal static void EndDefer() {
+            if (--deferDepth > 0) return;
+            List<Component> list = deferred.ToList();
+            deferred.Clear();
+            foreach (Component c in list) Wake(c);
+        }
+
+        internal static void Added(Component c) {
+            if (c.owner.isAsset) return;
+            if (deferDepth > 0) deferred.Add(c); else Wake(c);
+        }
+
+        private static void Wake(Component c) {
+            if (c.awoken || !Object.Alive(c) || !c.owner.activeInHierarchy) return;
+            c.awoken = true;
+            Messages.Call(c, "Awake", null, false);
+            Behaviour b = c as Behaviour;
+            if (b != null && b.isEnabled && Object.Alive(c) && c.owner.activeInHierarchy) Messages.Call(c, "OnEnable", null, false);
+        }
+
+        internal static void ActivationChanged(List<GameObject> subtree, List<bool> before) {
+            for (int i = 0; i < subtree.Count; i++) {
+                GameObject go = subtree[i];
+                bool now = go.activeInHierarchy;
+                if (now == before[i] || go.isAsset) continue;
+                foreach (Component c in go.components.ToList()) {
+                    if (!c.awoken) {
+                        if (now) Wake(c);
+                    } else if (c is Behaviour && ((Behaviour) c).isEnabled) {
+                        Messages.Call(c, now ? "OnEnable" : "OnDisable", null, false);
+                    }
+                    if (!now && c is MonoBehaviour) ((MonoBehaviour) c).StopAllCoroutines();
+                }
+            }
+        }
+
+        internal static void ScheduleDestroy(Object obj, float delay) {
+            toDestroy.Add((obj, Time.time + delay));
+        }
+
+        internal static void Schedule(MonoBehaviour target, string method, float time, float repeat) {
+            invocations.Add(new Invocation { target = target, method = method, at = Time.time + time, repeat = repeat });
+        }
+
+        internal static void CancelInvoke(MonoBehaviour target, string method) {
+            invocations.RemoveAll(i => i.target == target && (method == null || i.method == method));
+        }
+
+        internal static bool IsInvoking(MonoBehaviour target, string method) {
+            return invocations.Any(i => i.target == target && i.method == method);
+        }
+
+        internal static AsyncOperation RequestLoad(string name, bool additive) {
+            AsyncOperation op = new AsyncOperation();
+            loads.Add((name, additive, op));
+            return op;
+        }
+
+        /// Loads a scene at once, as the player does for the first scene.
+        public static void LoadNow(string name, bool additive) {
+            if (!additive) {
+                foreach (GameObject root in Roots) {
+                    if (!root.keptOnLoad) DestroyNow(root);
+                }
+                loaded.Clear();
+            }
+            BeginDefer();
+            bool known = SceneBuilder != null && SceneBuilder(name);
+            EndDefer();
+            if (!known) {
+                Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
+                return;
+            }
+            loaded.Add(name);
+            Application.loadedLevelName = additive ? Application.loadedLevelName : name;
+            if (!additive) {
+                foreach (Component c in AllBehaviours()) Messages.Call(c, "OnLevelWasLoaded", 0, true);
+            }
+        }
+
+        private static List<MonoBehaviour> AllBehaviours() {
+            return World.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(c => Object.Alive(c)).ToList();
+        }
+
+        /// One frame of the player's loop, FrameTime seconds of real time.
+        public static void Frame() {
+            Time.unscaledDelta = FrameTime;
+            Time.deltaTime = FrameTime * Time.timeScale;
+            Time.time += Time.deltaTime;
+            Time.realtimeSinceStartup += FrameTime;
+            Time.frameCount++;
+
+            foreach (MonoBehaviour b in AllBehaviours()) {
+                if (!b.started && b.isEnabled && Object.Alive(b) && b.owner.activeInHierarchy) {
+                    b.started = true;
+                    Messages.Call(b, "Start", null, false);
+                }
+            }
+            foreach (MonoBehaviour b in AllBehaviours()) {
+                if (b.started && b.isEnabled && Object.Alive(b) && b.owner.activeInHierarchy) Messages.Call(b, "Update", null, false);
+            }
+            foreach (Invocation inv in invocations.Where(i => i.at <= Time.time).ToList()) {
+                if (inv.repeat > 0f) inv.at += inv.repeat; else invocations.Remove(inv);
+                if (Object.Alive(inv.target) && inv.target.owner.activeInHierarchy) Messages.Call(inv.target, inv.method, null, false);
+            }
+            foreach (MonoBehaviour b in AllBehaviours()) {
+                foreach (Coroutine co in b.coroutines.ToList()) co.Step();
+            }
+            foreach (MonoBehaviour b in AllBehaviours()) {
+                if (b.started && b.isEnabled && Object.Alive(b) && b.owner.activeInHierarchy) Messages.Call(b, "LateUpdate", null, false);
+            }
+            foreach ((Object obj, float at) d in toDestroy.Where(d => d.at <= Time.time).ToList()) {
+                toDestroy.Remove(d);
+                DestroyNow(d.obj);
+            }
+            foreach ((string name, bool additive, AsyncOperation op) load in loads.ToList()) {
+                loads.Remove(load);
+                LoadNow(load.name, load.additive);
+                load.op.isDone = true;
+                load.op.progress = 1f;
+            }
+        }
+
+        internal static void DestroyNow(Object obj) {
+            if (!Object.Alive(obj)) return;
+            GameObject go = obj as GameObject;
+            if (go != null) {
+                foreach (Transform child in go.transform.children.ToList()) DestroyNow(child.gameObject);
+                foreach (Component c in go.components.ToList()) Teardown(c);
+                go.destroyed = true;
+                World.Remove(go);
+                if (go.transform.parentTransform != null) go.transform.parentTransform.children.Remove(go.transform);
+                return;
+            }
+            if (obj is Transform) return;
+            Teardown((Component) obj);
+            ((Component) obj).owner.components.Remove((Component) obj);
+        }
+
+        private static void Teardown(Component comp) {
+            if (comp.awoken && comp is Behaviour && ((Behaviour) comp).isEnabled && comp.owner.activeInHierarchy) Messages.Call(comp, "OnDisable", null, false);
+            if (comp.awoken) Messages.Call(comp, "OnDestroy", null, false);
+            if (comp is MonoBehaviour) {
+                ((MonoBehaviour) comp).StopAllCoroutines();
+                CancelInvoke((MonoBehaviour) comp, null);
+            }
+            comp.destroyed = true;
+        }
+    }
+
+    public class YieldInstruction {}
+
+    public sealed class WaitForSeconds : YieldInstruction {
+        internal readonly float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public class AsyncOperation : YieldInstruction {
+        public bool isDone { get; internal set; }
+        public float progress { get; internal set; }
+    }
+
+    public sealed class Coroutine : YieldInstruction {
+        private readonly MonoBehaviour owner;
+        private readonly IEnumerator routine;
+        private object waitingFor;
+        private float resumeAt;
+        private int yieldFrame;
+        private bool begun;
+        internal bool finished;
+
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine) {
+            this.owner = owner;
+            this.routine = routine;
+        }
+
+        internal string MethodName {
+            get {
+                string n = routine.GetType().Name;
+                return n.StartsWith("<") ? n.Substring(1, n.IndexOf('>') - 1) : n;
+            }
+        }
+
+        internal void Stop() {
+            finished = true;
+            owner.coroutines.Remove(this);
+        }
+
+        private bool Ready() {
+            if (Time.frameCount <= yieldFrame) return false;
+            if (waitingFor is WaitForSeconds) return Time.time >= resumeAt;
+            if (waitingFor is AsyncOperation) return ((AsyncOperation) waitingFor).isDone;
+            if (waitingFor is Coroutine) return ((Coroutine) waitingFor).finished;
+            if (waitingFor is WWW) return ((WWW) waitingFor).isDone;
+            return true;
+        }
+
+        internal void Step() {
+            if (finished || begun && !Ready()) return;
+            begun = true;
+            bool more;
+            try {
+                more = routine.MoveNext();
+            } catch (Exception e) {
+                Debug.LogException(e);
+                more = false;
+            }
+            if (!more) {
+                Stop();
+                return;
+            }
+            waitingFor = routine.Current;
+            yieldFrame = Time.frameCount;
+            if (waitingFor is WaitForSeconds) resumeAt = Time.time + ((WaitForSeconds) waitingFor).seconds;
+        }
+    }
+}
