@@ -9,8 +9,7 @@ public static class Program {
     public static int Main(string[] args) {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-        Engine.SceneBuilder = Scenes.Build;
-        Engine.LoadNow(args.Length > 0 ? args[0] : "Intro", false);
+        Start(args.Length > 0 ? args[0] : "Intro");
         string line;
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) {
             line = line.Trim();
@@ -19,7 +18,14 @@ public static class Program {
             if (!Run(line)) break;
         }
         Console.WriteLine("quit");
+        Engine.Shutdown();
         return 0;
+    }
+
+    /// Starts the game at a scene, as the player does with the first one.
+    public static void Start(string scene) {
+        Engine.SceneBuilder = Scenes.Build;
+        Engine.LoadNow(scene, false);
     }
 
     /// Does one command; false when the game is closed.

@@ -1,6 +1,76 @@
-// The scenes the host builds, by name: the objects the game's code expects in each (README.md).
+// The scenes the host builds, by name: the objects the game's code expects in each, with the
+// widgets their fields point at and the buttons wired to their handlers (no art, no layout).
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
 public static partial class Scenes {
+    private static readonly Dictionary<string, Action> builders = new Dictionary<string, Action> {
+        { "Intro", Intro },
+        { "LoadingMM", LoadingMM },
+        { "Book", Book },
+    };
+
     public static bool Build(string name) {
-        return false;
+        Action build;
+        if (!builders.TryGetValue(name, out build)) return false;
+        // every scene can be started on its own: the first one spawns the immortal objects
+        Add<ImmortalSpawner>(Obj("ImmortalSpawner")).immortalsPrefab = ImmortalsPrefab;
+        build();
+        return true;
+    }
+
+    // --- building blocks
+
+    public static GameObject Obj(string name, GameObject parent = null) {
+        GameObject go = new GameObject(name);
+        if (parent != null) go.transform.parent = parent.transform;
+        return go;
+    }
+
+    public static T Add<T>(GameObject go) where T : Component {
+        return go.AddComponent<T>();
+    }
+
+    /// A prefab: an asset, not in the scene, copied by Instantiate and the pools.
+    public static GameObject Prefab(string name, Action<GameObject> build) {
+        Engine.AssetMode = true;
+        try {
+            GameObject go = new GameObject(name);
+            build(go);
+            return go;
+        } finally {
+            Engine.AssetMode = false;
+        }
+    }
+
+    public static UILabel Label(GameObject parent, string name, string text) {
+        UILabel label = Add<UILabel>(Obj(name, parent));
+        label.text = text;
+        return label;
+    }
+
+    /// An NGUI button: a collider takes the click, UIButtonMessage calls the handler on target.
+    public static UIButton Button(GameObject parent, string name, GameObject target, string function) {
+        GameObject go = Obj(name, parent);
+        Add<BoxCollider>(go);
+        UIButtonMessage message = Add<UIButtonMessage>(go);
+        message.target = target;
+        message.functionName = function;
+        return Add<UIButton>(go);
+    }
+
+    public static UISlider Slider(GameObject parent, string name, GameObject receiver, string function) {
+        UISlider slider = Add<UISlider>(Obj(name, parent));
+        slider.eventReceiver = receiver;
+        slider.functionName = function;
+        return slider;
+    }
+
+    public static UICheckbox Checkbox(GameObject parent, string name, GameObject receiver, string function) {
+        UICheckbox box = Add<UICheckbox>(Obj(name, parent));
+        box.eventReceiver = receiver;
+        box.functionName = function;
+        return box;
     }
 }

@@ -20,7 +20,7 @@ public static class TextScreen {
 
     public static string Describe(GameObject go) {
         List<string> parts = new List<string>();
-        foreach (UILabel l in go.GetComponents<UILabel>()) if (l.enabled) parts.Add("label \"" + l.text + "\"");
+        foreach (UILabel l in go.GetComponents<UILabel>()) if (l.enabled) parts.Add("label \"" + l.text.Replace("\n", "\\n") + "\"");
         foreach (UISprite s in go.GetComponents<UISprite>()) if (s.enabled) parts.Add("sprite " + s.spriteName);
         foreach (UISlider s in go.GetComponents<UISlider>()) parts.Add("slider " + s.sliderValue.ToString("0.##"));
         foreach (UICheckbox c in go.GetComponents<UICheckbox>()) parts.Add("checkbox " + (c.isChecked ? "on" : "off"));

@@ -120,6 +120,16 @@ namespace UnityEngine {
         public static bool GetButtonUp(string name) { return false; }
     }
 
+    /// The project's layer names: Unity's built-in ones, then each new name takes the next user layer.
+    public static class LayerMask {
+        private static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
+
+        public static int NameToLayer(string name) {
+            if (!names.Contains(name)) names.Add(name);
+            return names.IndexOf(name);
+        }
+    }
+
     public sealed class SerializeField : Attribute {}
     public sealed class HideInInspector : Attribute {}
     public sealed class ExecuteInEditMode : Attribute {}

@@ -66,7 +66,7 @@ namespace UnityEngine {
                 if (now == before[i] || go.isAsset) continue;
                 foreach (Component c in go.components.ToList()) {
                     if (!c.awoken) {
-                        if (now) Wake(c);
+                        if (now) Added(c);
                     } else if (c is Behaviour && ((Behaviour) c).isEnabled) {
                         Messages.Call(c, now ? "OnEnable" : "OnDisable", null, false);
                     }
@@ -123,6 +123,16 @@ namespace UnityEngine {
             return World.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(c => Object.Alive(c)).ToList();
         }
 
+        /// Closes the game: every object is destroyed (OnDisable, OnDestroy), nothing is left pending.
+        public static void Shutdown() {
+            foreach (GameObject root in Roots) DestroyNow(root);
+            toDestroy.Clear();
+            invocations.Clear();
+            loads.Clear();
+            loaded.Clear();
+            QuitRequested = false;
+        }
+
         /// One frame of the player's loop, FrameTime seconds of real time.
         public static void Frame() {
             Time.unscaledDelta = FrameTime;
@@ -132,7 +142,7 @@ namespace UnityEngine {
             Time.frameCount++;
 
             foreach (MonoBehaviour b in AllBehaviours()) {
-                if (!b.started && b.isEnabled && Object.Alive(b) && b.owner.activeInHierarchy) {
+                if (!b.started && b.awoken && b.isEnabled && Object.Alive(b) && b.owner.activeInHierarchy) {
                     b.started = true;
                     Messages.Call(b, "Start", null, false);
                 }

@@ -66,6 +66,10 @@ namespace UnityEngine {
             if (Alive(obj)) Engine.ScheduleDestroy(obj, t);
         }
 
+        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) {
+            Engine.DestroyNow(obj);
+        }
+
         public static void DontDestroyOnLoad(Object target) {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
             if (go != null) go.transform.root.gameObject.keptOnLoad = true;
@@ -134,6 +138,7 @@ namespace UnityEngine {
                 map[c] = cc;
                 if (c is Behaviour) ((Behaviour) cc).isEnabled = ((Behaviour) c).isEnabled;
                 copy.Attach(cc);
+                Engine.Added(cc);
             }
             foreach (Transform child in source.transform.children.ToList()) {
                 CopyObject(child.gameObject, copy.transform, map);

@@ -27,7 +27,9 @@ public class Services {
         RegisterGuiTime(null);
         RegisterSpellTime(null);
         RegisterWorkerActions(null);
+        RegisterBanditActions(null);
         RegisterWorkerCreator(null);
+        RegisterBanditCreator(null);
         RegisterGUIService(null);
         RegisterSceneService(null);
         RegisterPauseService(null);

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public abstract class AbstractSceneChecker : MonoBehaviour {
+
+	public string CheckedMessage { get; protected set; }
+
+	public abstract bool IsSceneValid ();
+}
