@@ -53,10 +53,56 @@ public static partial class Scenes {
     }
 
     private static void LoadingMM() {
-        GameObject loading = Obj("LoadingMM");
+        Loading("LoadingMM", "Book");
+    }
+
+    /// A loading screen: its progress slider fills while the next scene loads.
+    private static void Loading(string name, string next) {
+        GameObject loading = Obj(name);
         LoadSceneManager manager = Add<LoadSceneManager>(loading);
-        manager.sceneToLoad = "Book";
+        manager.sceneToLoad = next;
         manager.progress = Add<UISlider>(Obj("Progress", loading));
+    }
+
+    /// The second main menu: MMManager and its GUI on one object, panels for players, options and credits.
+    private static void MM() {
+        GameObject mm = Obj("MM");
+        MMManager manager = Add<MMManager>(mm);
+        MM_GUI_Manager gui = Add<MM_GUI_Manager>(mm);
+        gui.welcomeLabel = Label(mm, "Welcome", "");
+        gui.playBtn = Button<UIImageButton>(mm, "Play", mm, "PlayTapped");
+        gui.optionsBtn = Button<UIImageButton>(mm, "Options", mm, "OptionsTapped");
+        gui.exitBtn = Button<UIImageButton>(mm, "Exit", mm, "ExitTapped");
+        gui.changePlayerBtn = Button(mm, "ChangePlayer", mm, "ChangePlayerTapped");
+
+        gui.newPlayerPanel = Obj("NewPlayer", mm);
+        gui.playerNameInput = Add<UIInput>(Obj("Name", gui.newPlayerPanel));
+        gui.playerNameInput.label = Label(gui.playerNameInput.gameObject, "Label", "");
+        gui.relaxedCheckbox = Checkbox(gui.newPlayerPanel, "Relaxed", mm, "OnRelax");
+        gui.relaxedLabel = Label(gui.newPlayerPanel, "RelaxedLabel", "Relaxed").gameObject;
+        gui.nonrelaxedLabel = Label(gui.newPlayerPanel, "NonRelaxedLabel", "Timed").gameObject;
+        gui.playerErrorLabel = Label(gui.newPlayerPanel, "Error", "This name is taken").gameObject;
+        Button(gui.newPlayerPanel, "Create", mm, "CreatePlayerTapped");
+
+        gui.selectPlayerPanel = Obj("SelectPlayer", mm);
+        gui.playerList = Add<PlayerList>(Obj("PlayerList", gui.selectPlayerPanel));
+        gui.playerList.playerItemPrefab = PlayerItemPrefab;
+        Add<UIGrid>(Obj("Grid", Add<UIDraggablePanel>(Obj("Panel", gui.playerList.gameObject)).gameObject)).maxPerLine = 1;
+        Button(gui.selectPlayerPanel, "Select", mm, "SelectPlayerTapped");
+        Button(gui.selectPlayerPanel, "Add", mm, "AddPlayerTapped");
+        Button(gui.selectPlayerPanel, "Delete", mm, "DeletePlayerTapped");
+
+        gui.optionsPanel = Obj("Options", mm);
+        gui.musicSlider = Slider(gui.optionsPanel, "Music", mm, "MusicSliderChanged");
+        gui.soundsSlider = Slider(gui.optionsPanel, "Sounds", mm, "SoundsSliderChanged");
+        gui.fullscreenToggle = Add<UICheckbox>(Obj("Fullscreen", gui.optionsPanel));
+        gui.tutorialToggle = Add<UICheckbox>(Obj("Tutorial", gui.optionsPanel));
+        Button(gui.optionsPanel, "Apply", mm, "ApplyTapped");
+        Button(gui.optionsPanel, "Credits", mm, "CreditsTapped");
+
+        gui.creditsPanel = Obj("Credits", mm);
+        Button(gui.creditsPanel, "Back", mm, "BackCreditsTapped");
+        foreach (GameObject panel in new[] { gui.newPlayerPanel, gui.selectPlayerPanel, gui.optionsPanel, gui.creditsPanel }) panel.SetActive(false);
     }
 
     private static void Book() {

@@ -30,9 +30,12 @@ public static class PlayerInput {
         return go;
     }
 
-    public static T Widget<T>(string path) where T : Component {
+    /// Uses the widget of type T at path, if the screen shows one there.
+    public static void Use<T>(string path, Action<T> use) where T : Component {
         GameObject go = Target(path);
-        return go == null ? null : go.GetComponent<T>();
+        T widget = go == null ? null : go.GetComponent<T>();
+        if (widget != null) use(widget);
+        else if (go != null) Console.WriteLine("no " + typeof(T).Name + " at " + path);
     }
 
     /// An NGUI click: OnPress(true), OnPress(false), OnClick; a switched-off collider takes no clicks.

@@ -53,13 +53,13 @@ public static class Program {
                 FingerGestures.Swipe((FingerGestures.SwipeDirection) Enum.Parse(typeof(FingerGestures.SwipeDirection), arg, true), words[0] == "swipe2");
                 break;
             case "type":
-                PlayerInput.Widget<UIInput>(arg).text = words.Length > 2 ? words[2] : "";
+                PlayerInput.Use<UIInput>(arg, input => input.text = words.Length > 2 ? words[2] : "");
                 break;
             case "slide":
-                PlayerInput.Widget<UISlider>(arg).sliderValue = float.Parse(words[2]);
+                PlayerInput.Use<UISlider>(arg, slider => slider.sliderValue = float.Parse(words[2]));
                 break;
             case "check":
-                PlayerInput.Widget<UICheckbox>(arg).isChecked = words[2] == "on";
+                PlayerInput.Use<UICheckbox>(arg, box => box.isChecked = words[2] == "on");
                 break;
             default:
                 Console.WriteLine("unknown command: " + words[0]);

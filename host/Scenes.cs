@@ -9,15 +9,18 @@ public static partial class Scenes {
         { "Intro", Intro },
         { "LoadingMM", LoadingMM },
         { "Book", Book },
+        { "MM", MM },
+        { "LoadingMap", () => Loading("LoadingMap", "Map") },
     };
 
-    public static bool Build(string name) {
+    public static Action Build(string name) {
         Action build;
-        if (!builders.TryGetValue(name, out build)) return false;
-        // every scene can be started on its own: the first one spawns the immortal objects
-        Add<ImmortalSpawner>(Obj("ImmortalSpawner")).immortalsPrefab = ImmortalsPrefab;
-        build();
-        return true;
+        if (!builders.TryGetValue(name, out build)) return null;
+        return () => {
+            // every scene can be started on its own: the first one spawns the immortal objects
+            Add<ImmortalSpawner>(Obj("ImmortalSpawner")).immortalsPrefab = ImmortalsPrefab;
+            build();
+        };
     }
 
     // --- building blocks
@@ -52,12 +55,16 @@ public static partial class Scenes {
 
     /// An NGUI button: a collider takes the click, UIButtonMessage calls the handler on target.
     public static UIButton Button(GameObject parent, string name, GameObject target, string function) {
+        return Button<UIButton>(parent, name, target, function);
+    }
+
+    public static T Button<T>(GameObject parent, string name, GameObject target, string function) where T : UIButton {
         GameObject go = Obj(name, parent);
         Add<BoxCollider>(go);
         UIButtonMessage message = Add<UIButtonMessage>(go);
         message.target = target;
         message.functionName = function;
-        return Add<UIButton>(go);
+        return Add<T>(go);
     }
 
     public static UISlider Slider(GameObject parent, string name, GameObject receiver, string function) {

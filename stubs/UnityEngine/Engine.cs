@@ -10,8 +10,8 @@ namespace UnityEngine {
     public static class Engine {
         /// Every live GameObject, in order of creation.
         internal static readonly List<GameObject> World = new List<GameObject>();
-        /// The host builds the named scene's objects; false if it knows no such scene.
-        public static Func<string, bool> SceneBuilder;
+        /// The host's builder of the named scene's objects; null if it knows no such scene.
+        public static Func<string, Action> SceneBuilder;
         /// While true, new GameObjects are assets (prefabs): not in the scene, never awoken.
         public static bool AssetMode;
         public const float FrameTime = 1f / 30f;
@@ -99,6 +99,11 @@ namespace UnityEngine {
 
         /// Loads a scene at once, as the player does for the first scene.
         public static void LoadNow(string name, bool additive) {
+            Action build = SceneBuilder == null ? null : SceneBuilder(name);
+            if (build == null) {
+                Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
+                return;
+            }
             if (!additive) {
                 foreach (GameObject root in Roots) {
                     if (!root.keptOnLoad) DestroyNow(root);
@@ -106,12 +111,8 @@ namespace UnityEngine {
                 loaded.Clear();
             }
             BeginDefer();
-            bool known = SceneBuilder != null && SceneBuilder(name);
+            build();
             EndDefer();
-            if (!known) {
-                Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
-                return;
-            }
             loaded.Add(name);
             Application.loadedLevelName = additive ? Application.loadedLevelName : name;
             if (!additive) {

@@ -96,6 +96,7 @@ public class BookManager : MonoBehaviour {
 			bookFlip.flipDone += PlayersFlipped;
 			HideAllContent();
 		}
+		else ShowPlayersContent();
 	}
 	
 	private void PlayersFlipped()
@@ -117,6 +118,7 @@ public class BookManager : MonoBehaviour {
 			bookFlip.flipDone += NewPlayerFlipped;
 			HideAllContent();
 		}
+		else ShowNewPlayersContent();
 	}
 	
 	private void NewPlayerFlipped()
