@@ -38,15 +38,19 @@ public static class PlayerInput {
         else if (go != null) Console.WriteLine("no " + typeof(T).Name + " at " + path);
     }
 
+    /// The object at path, if its collider (when it has one) takes touches.
+    private static GameObject Reachable(string path) {
+        GameObject go = Target(path);
+        Collider c = go == null ? null : go.GetComponent<Collider>();
+        if (c == null || c.enabled) return go;
+        Console.WriteLine("disabled: " + path);
+        return null;
+    }
+
     /// An NGUI click: OnPress(true), OnPress(false), OnClick; a switched-off collider takes no clicks.
     public static void Click(string path) {
-        GameObject go = Target(path);
+        GameObject go = Reachable(path);
         if (go == null) return;
-        Collider c = go.GetComponent<Collider>();
-        if (c != null && !c.enabled) {
-            Console.WriteLine("disabled: " + path);
-            return;
-        }
         go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
@@ -54,7 +58,7 @@ public static class PlayerInput {
 
     /// A tap in the world: the object's TBTap, then FingerGestures' tap at its screen point.
     public static void Tap(string path) {
-        GameObject go = Target(path);
+        GameObject go = Reachable(path);
         if (go == null) return;
         Camera cam = Camera.main ?? UnityEngine.Object.FindObjectOfType<Camera>();
         Vector2 point = cam == null ? Vector2.zero : (Vector2) cam.WorldToScreenPoint(go.transform.position);

@@ -25,7 +25,7 @@ public static class Program {
     /// Starts the game at a scene, as the player does with the first one.
     public static void Start(string scene) {
         Engine.SceneBuilder = Scenes.Build;
-        Engine.LoadNow(scene, false);
+        Engine.LoadNow(Scenes.StartScene(scene), false);
     }
 
     /// Does one command; false when the game is closed.

@@ -11,7 +11,23 @@ public static partial class Scenes {
         { "Book", Book },
         { "MM", MM },
         { "LoadingMap", () => Loading("LoadingMap", "Map") },
+        { "Map", Map },
+        { "Salon", Salon },
+        { "LoadingLevel", LoadingLevel },
+        { "MasterLevel", MasterLevel },
+        { "config_A", ConfigA },
+        { "lvl1", Lvl1 },
+        { "guiScene", GuiScene },
     };
+
+    /// A level is started as the map starts it: the level to load is noted, then "LoadingLevel" loads.
+    public static string StartScene(string name) {
+        if (!name.StartsWith("lvl")) return name;
+        MapLoadingLevelInfo info = Add<MapLoadingLevelInfo>(Obj("MapLoadingLevelInfo"));
+        info.LevelToLoad = name;
+        info.CurrentlyPlayingLevelIndex = int.Parse(name.Substring(3));
+        return "LoadingLevel";
+    }
 
     public static Action Build(string name) {
         Action build;

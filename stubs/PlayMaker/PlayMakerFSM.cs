@@ -1,6 +1,7 @@
 // Stand-in for PlayMaker: a PlayMakerFSM holds an Fsm of named states and transitions; Event(name)
 // moves it along a transition; entering a state activates that state's object and enables its
-// component, leaving it disables the component. States and transitions are scene content.
+// component, leaving it disables the component; a state with a wait sends itself "FINISHED" once
+// that time has passed (PlayMaker's Wait action). States and transitions are scene content.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -10,6 +11,7 @@ namespace HutongGames.PlayMaker {
         public string name;
         public Behaviour component;
         public GameObject activate;
+        public float wait;
     }
 
     public class FsmTransition {
@@ -20,11 +22,13 @@ namespace HutongGames.PlayMaker {
         public List<FsmState> states = new List<FsmState>();
         public List<FsmTransition> transitions = new List<FsmTransition>();
         public FsmState ActiveState { get; private set; }
+        internal float enteredAt;
 
         public void Enter(string stateName) {
             FsmState next = states.First(s => s.name == stateName);
             if (ActiveState != null && ActiveState.component != null) ActiveState.component.enabled = false;
             ActiveState = next;
+            enteredAt = Time.time;
             if (next.activate != null) next.activate.SetActive(true);
             if (next.component != null) {
                 next.component.enabled = false;
@@ -53,5 +57,10 @@ public class PlayMakerFSM : MonoBehaviour {
 
     private void Start() {
         if (!string.IsNullOrEmpty(startState)) Fsm.Enter(startState);
+    }
+
+    private void Update() {
+        HutongGames.PlayMaker.FsmState state = Fsm.ActiveState;
+        if (state != null && state.wait > 0f && Time.time - Fsm.enteredAt >= state.wait) Fsm.Event("FINISHED");
     }
 }

@@ -93,12 +93,12 @@ public class BookTests {
         TestGame.Run("wait 4");
         Assert.True(Player.Instance.CinematicsSeen);
         Assert.Contains("\"cinematicsSeen\": true", File.ReadAllText(Path.Combine(TestGame.DataDir, "players", "Ann.json")));
-        Assert.Equal("LoadingMap", Application.loadedLevelName);
+        Assert.Equal("Map", Application.loadedLevelName);
 
         OpenBook(TestGame.DataDir);
         screen = TestGame.Run("click MM/Content/Play", "wait 1", "show");
         Assert.DoesNotContain("Cinematics", screen);
-        Assert.Equal("LoadingMap", Application.loadedLevelName);
+        Assert.Equal("Map", Application.loadedLevelName);
 
         OpenBook(TestGame.DataDir);
         TestGame.Run("click MM/Content/Exit", "wait 0.1");

@@ -43,6 +43,7 @@ public class MapLevelButton : MonoBehaviour {
 		}
 
 		if(MapManager.Instance.SelectedMapLevelButton==this){
+			LoadLevel();
 		}else{
 			MapManager.Instance.SelectedMapLevelButton=this;
 		}

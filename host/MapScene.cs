@@ -1,0 +1,57 @@
+// The map of levels ("Map"): the 44 level buttons, the arrow with its guide and hunter, the camera,
+// the selection shifters, chapter and star-money labels, the salon, the play button and the way back.
+using UnityEngine;
+
+public static partial class Scenes {
+    public const int MapLevelCount = 44;
+
+    private static void Map() {
+        Add<MapLoadingLevelInfo>(Obj("MapLoadingLevelInfo"));
+        GameObject map = Obj("Map");
+        MapManager manager = Add<MapManager>(map);
+        manager.mapLevelArrow = Obj("Arrow", map);
+        MapGuideFollower guide = Add<MapGuideFollower>(Obj("Guide", map));
+        guide.guideToFollow = manager.mapLevelArrow.transform;
+        Add<MapHunter>(Obj("Hunter", map)).target = guide.transform;
+        GameObject camera = Obj("Camera", map);
+        Add<Camera>(camera);
+        Add<SmoothLookAtConstraint>(camera);
+        Add<MapCameraRotation>(camera);
+
+        Add<SelectedMapLevelShifter>(Button(map, "Left", map, "MoveLeft").gameObject).directionForward = false;
+        Add<SelectedMapLevelShifter>(Button(map, "Right", map, "MoveRight").gameObject);
+        GameObject levels = Obj("Levels", map);
+        for (int i = 1; i <= MapLevelCount; i++) {
+            GameObject button = Obj("Level" + i, levels);
+            button.transform.position = new Vector3(i, 0f, 0f);
+            Add<BoxCollider>(button);
+            MapLevelButton level = Add<MapLevelButton>(button);
+            level.levelName = "lvl" + i;
+            level.levelIndex = i;
+            MapLevelButtonVisage visage = Add<MapLevelButtonVisage>(button);
+            visage.flower = Add<UISprite>(Obj("Flower", button));
+            visage.goldSpriteName = "starGold";
+            visage.silverSpriteName = "starSilver";
+            visage.flowerOnNonPlayedLvls = false;
+        }
+
+        Add<MapChapterLabel>(Label(map, "Chapter", "").gameObject);
+        Add<StarMoneyLabel>(Label(map, "StarMoney", "").gameObject);
+
+        GameObject salon = Obj("Salon", map);
+        manager.salonBuildingCollider = Add<BoxCollider>(salon);
+        Add<TBTap>(salon);
+        Add<SalonBuilding>(salon);
+
+        UIButton play = Button(map, "Play", null, "ShowAds");
+        Add<ShowUnityAdButton>(play.gameObject).MapManager = manager;
+        Add<SAS_Trigger_NGUI_Button>(Obj("ToMM", map)).onClickAction = Add<SAS_LoadMMScene>(Obj("LoadMM", map));
+        Add<SAS_Trigger_NGUI_Button>(Obj("ToBook", map)).onClickAction = Add<SAS_LoadBookScene>(Obj("LoadBook", map));
+        Add<FpsController>(Obj("Fps", map));
+    }
+
+    /// The salon of outfits.
+    private static void Salon() {
+        Obj("Salon");
+    }
+}
