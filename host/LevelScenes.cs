@@ -32,8 +32,8 @@ public static partial class Scenes {
         Add<ContentLoader>(master);
         ObjectManager objects = Add<ObjectManager>(master);
         objects.prefabManager = Add<PrefabManager>(master);
-        objects.prefabManager.worker = WorkerPrefab("Worker");
-        objects.prefabManager.troll = WorkerPrefab("Troll");
+        objects.prefabManager.worker = WorkerPrefab("Worker", typeof(WorkerBehaviorCommon), typeof(GremlinWalkAnimator));
+        objects.prefabManager.troll = WorkerPrefab("Troll", typeof(WorkerBehaviorCommon));
         objects.prefabManager.cancelWorkerGadget = Prefab("CancelWorkerGadget", g => { Add<BoxCollider>(g); Add<CancelWorkerGadget>(g); }).transform;
         objects.levelControl = Add<LevelControl>(master);
         objects.resources = Add<ResourceManager>(master);
@@ -55,24 +55,28 @@ public static partial class Scenes {
     private static RequestDispatcher Dispatcher(GameObject master, WORKER_TYPE type) {
         RequestDispatcher dispatcher = Add<RequestDispatcher>(Obj(type + "Dispatcher", master));
         dispatcher.workerType = type;
-        dispatcher.requestsQueuable = true;
+        dispatcher.requestsQueuable = type == WORKER_TYPE.WORKER;
         return dispatcher;
     }
 
-    private static Transform WorkerPrefab(string name) {
+    /// A worker or troll: its model, animations, behaviour and carried outfit.
+    private static Transform WorkerPrefab(string name, params Type[] parts) {
         return Prefab(name, go => {
             GameObject model = Obj("Model", go);
             Animation animation = Add<Animation>(model);
             Worker worker = Add<Worker>(go);
             worker.modelGO = model;
-            Add<WorkerBehaviorCommon>(go);
+            foreach (Type part in parts) go.AddComponent(part);
             WorkerAnimator animator = go.GetComponent<WorkerAnimator>();
             animator.workerAnim = animation;
-            foreach (FieldInfo f in typeof(WorkerAnimator).GetFields()) {
-                if (f.FieldType == typeof(AnimationClip)) f.SetValue(animator, new AnimationClip { name = f.Name.Replace("Clip", ""), length = 1f });
+            Add<WorkerSpeedAnimationSpeeder>(go).workerAnimator = animator;
+            foreach (Component c in new Component[] { animator, go.GetComponent<GremlinWalkAnimator>() }) {
+                foreach (FieldInfo f in c == null ? new FieldInfo[0] : c.GetType().GetFields()) {
+                    if (f.FieldType == typeof(AnimationClip)) f.SetValue(c, new AnimationClip { name = f.Name.Replace("Clip", ""), length = 1f });
+                }
             }
             WorkingOutfit outfit = go.GetComponent<WorkingOutfit>();
-            foreach (string part in new[] { "bag", "food", "wood", "gold", "mana" }) Set(outfit, part, Obj(part, go));
+            foreach (string part in new[] { "bag", "food", "wood", "gold", "mana" }) Set(outfit, part, Obj(part, model));
         }).transform;
     }
 
@@ -100,17 +104,19 @@ public static partial class Scenes {
         }
     }
 
-    /// One small level: a line of graph vertices with the Shack at the first, a goal, the clock's data.
-    private static void Lvl1() {
-        GameObject level = Obj("lvl1");
+    /// What every level holds: its camera and light, a line of graph vertices with the Shack at the first,
+    /// the dialogs (none), the goals' holder and the clock's data keys.
+    private static GraphVertex[] Level(string name, int vertices, out GameObject level, out GameObject goals) {
+        level = Obj(name);
         GameObject camera = Obj("EnvCamera", level);
         camera.tag = "MainCamera";
         Add<Camera>(camera);
         Add<CameraIdentification>(camera).id = CameraIdentification.CameraId.ENVIRONMENT;
+        Add<WorkerMasterCameraController>(camera);
         Add<LevelLight>(Obj("Light", level));
 
         Graph graph = Add<Graph>(Obj("Graph", level));
-        GraphVertex[] v = new GraphVertex[5];
+        GraphVertex[] v = new GraphVertex[vertices];
         for (int i = 0; i < v.Length; i++) {
             GameObject vertex = Obj("V" + i, graph.gameObject);
             vertex.transform.position = new Vector3(i * 15f, 0f, 0f);
@@ -122,19 +128,190 @@ public static partial class Scenes {
         shack.transform.position = v[0].transform.position;
         Add<Shack>(shack).Vertex = v[0];
 
-        GameObject goals = Obj("Goals", level);
+        goals = Obj("Goals", level);
         Add<GoalManager>(goals);
-        GameObject food = Obj("GoalFood", goals);
-        ConditionHaveResources haveFood = Add<ConditionHaveResources>(food);
-        haveFood.type = INGAME_RESOURCE_TYPE.FOOD;
-        haveFood.conditionCount = 20;
-        food.GetComponent<Goal>().descriptionKey = "lvl1_goal_food";
-
         Add<DialogManager>(Obj("Dialogs", level));
         GameClockData clock = Add<GameClockData>(Obj("ClockData", level));
-        clock.goldTimeKey = "goldTimeLvl1";
-        clock.silverTimeKey = "silverTimeLvl1";
-        clock.developersTimeKey = "developersTimeLvl1";
+        string index = name.Substring(3);
+        clock.goldTimeKey = "goldTimeLvl" + index;
+        clock.silverTimeKey = "silverTimeLvl" + index;
+        clock.developersTimeKey = "developersTimeLvl" + index;
+        return v;
+    }
+
+    private static T Goal<T>(GameObject goals, string key) where T : AbstractCondition {
+        GameObject goal = Obj(key, goals);
+        T condition = Add<T>(goal);
+        goal.GetComponent<Goal>().descriptionKey = key;
+        return condition;
+    }
+
+    /// One small level holding each kind of task: berries that grow again, a tree, a rock to mine out,
+    /// building sites, a tower several workers build, a boulder only the troll removes, a nugget behind it.
+    private static void Lvl1() {
+        GameObject level, goals;
+        GraphVertex[] v = Level("lvl1", 12, out level, out goals);
+
+        ResourceSpawnPoint berries = Add<ResourceSpawnPoint>(Obj("BerryBush", level));
+        berries.transform.position = v[2].transform.position;
+        berries.vertex = v[2];
+        berries.resourcePoolName = "IngameMisc";
+        berries.resourcePrefab = Prefab("Berries", go => Source(go, null, RESOURCE_TYPE.COLLECTABLE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5))).transform;
+        berries.spawnOnce = false;
+        berries.timeToSpawn = 5f;
+
+        GameObject tree = Obj("Tree", level);
+        Source(tree, v[3], RESOURCE_TYPE.LUMBERABLE_ITEM, WORKER_ACTION_TYPE.LUMBER_EASY, Res(), Res(wood: 5));
+        Visages(tree, "Standing", "Stump").additiveVisageInsteadOfSwap = false;
+        Add<WorkAudibleRequestSource>(tree).audioItemName = "chop";
+        Add<WorkIconRequestSource>(tree);
+
+        GameObject rock = Obj("Rock", level);
+        LevelControlRequestSource rockSource = Source(rock, v[4], RESOURCE_TYPE.MINABLE_ITEM, WORKER_ACTION_TYPE.MINE_EASY, Res(food: 1), Res(gold: 5));
+        rock.GetComponent<MinableRequestSource>().minableAmount = 10;
+        rock.GetComponent<WorkerHandlerRequestSource>().cancellable = true;
+        VisageChanger rockVisage = Visages(rock, "Small", "Big");
+        rockVisage.actualVisage = 2;
+        rockVisage.additiveVisageInsteadOfSwap = false;
+        PuffableRequestSource puffs = Add<PuffableRequestSource>(rock);
+        puffs.puffs = new[] { Add<ParticleSystem>(Prefab("Dust", go => {})) };
+
+        Building(level, "House", v[1], 3).AddComponent<House>();
+        GameObject mint = Building(level, "Mint", v[5], 2);
+        Add<Mint>(mint);
+        ProductionBuilding income = Add<ProductionBuilding>(mint);
+        income.GenerateFood = false;
+        income.GenerateGold = true;
+        GameObject tavern = Building(level, "Tavern", v[6], 2);
+        Add<Tavern>(tavern);
+        Add<ResourceIncomeModifier>(tavern).resource = INGAME_RESOURCE_TYPE.FOOD;
+        Add<Woodcutter>(Building(level, "Woodcutter", v[7], 2));
+        GradualResourceRequirements paidAsBuilt = Add<GradualResourceRequirements>(level.transform.Find("Woodcutter").gameObject);
+        paidAsBuilt.type = INGAME_RESOURCE_TYPE.WOOD;
+        paidAsBuilt.overallAmount = 4;
+        paidAsBuilt.amountToShow = 2;
+        Building(level, "Shrine", v[8], 1).AddComponent<Shrine>();
+        GameObject tower = Obj("Tower", level);
+        Source(tower, v[9], RESOURCE_TYPE.BUILDABLE_ITEM, WORKER_ACTION_TYPE.BUILD_EASY, Res(wood: 2), null);
+        WorkerHandlerRequestSource towerWorkers = tower.GetComponent<WorkerHandlerRequestSource>();
+        towerWorkers.maxWorkersCount = 2;
+        towerWorkers.multiWorker = true;
+        towerWorkers.workersSpots = new[] { v[9], v[8] };
+        Add<TowerGoalRequestSource>(tower);
+        Visages(tower, "Base", "Middle", "Top");
+
+        // a boulder only the troll removes; it blocks the way to the nugget behind it
+        GameObject boulder = Obj("Boulder", level);
+        Source(boulder, v[10], RESOURCE_TYPE.OBSTACLE, WORKER_ACTION_TYPE.REMOVE_EASY, Res(), null).WorkerType = WORKER_TYPE.TROLL;
+        v[10].Blocking = true;
+        Source(Obj("Log", level), v[6], RESOURCE_TYPE.OBSTACLE, WORKER_ACTION_TYPE.REMOVE_EASY, Res(), Res(wood: 2)).WorkerType = WORKER_TYPE.TROLL;
+        Source(Obj("Nugget", level), v[11], RESOURCE_TYPE.ONE_TIME_COLLECTABLE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(gold: 10));
+
+        ConditionHaveResources haveFood = Goal<ConditionHaveResources>(goals, "lvl1_goal_food");
+        haveFood.type = INGAME_RESOURCE_TYPE.FOOD;
+        haveFood.conditionCount = 20;
+    }
+
+    /// A third-person level: one worker stands in the level; a tap on the ground walks it to the closest
+    /// vertex, a tap on the worker turns it round.
+    private static void Lvl2() {
+        GameObject level, goals;
+        GraphVertex[] v = Level("lvl2", 5, out level, out goals);
+        Shack shack = level.GetComponentInChildren<Shack>();
+        shack.InitWorkers = 0;
+        shack.InitTrolls = 0;
+        GameObject worker = Instantiate(WorkerPrefab("Hero", typeof(WorkerBehavior3rd)), level);
+        worker.GetComponent<WorkerBehavior3rd>().initVertex = v[2];
+        worker.transform.position = v[2].transform.position;
+        Add<WorkerTapToRotate>(worker).worker = worker.GetComponent<Worker>();
+        Add<BoxCollider>(worker).size = new Vector3(2f, 2f, 2f);
+
+        GameObject ground = Obj("Ground", level);
+        ground.layer = LayerMask.NameToLayer("Ground");
+        ground.transform.position = new Vector3(30f, -1f, 0f);
+        Add<BoxCollider>(ground).size = new Vector3(100f, 1f, 40f);
+        for (int i = 0; i < v.Length; i++) Obj("Spot" + i, ground).transform.position = v[i].transform.position + new Vector3(2f, 0f, 3f);
+        WorkerTapController taps = Add<WorkerTapController>(ground);
+        taps.graph = level.GetComponentInChildren<Graph>();
+        taps.worker = worker.GetComponent<Worker>();
+        taps.cam = level.GetComponentInChildren<Camera>();
+        taps.layerNames = new[] { "Ground" };
+        Source(Obj("Bush", level), v[4], RESOURCE_TYPE.COLLECTABLE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5));
+        Goal<ConditionHaveResources>(goals, "lvl1_goal_food").conditionCount = 20;
+    }
+
+    /// A bonus level: workers never come back idle.
+    private static void Lvl3() {
+        GameObject level, goals;
+        GraphVertex[] v = Level("lvl3", 4, out level, out goals);
+        Add<BonusTypeLvlDesignator>(Obj("Bonus", level));
+        Source(Obj("Bush", level), v[2], RESOURCE_TYPE.NO_ACTION_REWARD_ON_DONE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5));
+        Source(Obj("Shrub", level), v[3], RESOURCE_TYPE.NO_ACTION_REWARD_ON_DONE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5));
+        Goal<ConditionHaveResources>(goals, "lvl1_goal_food").conditionCount = 20;
+    }
+
+    private static GameObject Instantiate(Transform prefab, GameObject parent) {
+        GameObject go = ((Transform) UnityEngine.Object.Instantiate(prefab)).gameObject;
+        go.name = prefab.name;
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    /// A building site: built by a worker, it gives way to the building, which workers upgrade up to maxLevel.
+    private static GameObject Building(GameObject level, string name, GraphVertex vertex, int maxLevel) {
+        GameObject site = Obj(name, level);
+        Source(site, vertex, RESOURCE_TYPE.BUILDABLE_ITEM, WORKER_ACTION_TYPE.BUILD_EASY, Res(wood: 5), null);
+        GameObject building = Obj("Building", site);
+        BuildableRequestSource build = site.GetComponent<BuildableRequestSource>();
+        build.maxLevel = 2;
+        build.destroyOnTaskDone = true;
+        build.objectToShowAfter = building;
+        building.transform.parent = level.transform;
+        building.name = name + "Building";
+        Source(building, vertex, RESOURCE_TYPE.BUILDABLE_ITEM, WORKER_ACTION_TYPE.BUILD_EASY, Res(wood: 3, gold: 2), null).gameObject.GetComponent<BuildableRequestSource>().maxLevel = maxLevel;
+        Visages(building, "Level1", "Level2", "Level3");
+        building.SetActive(false);
+        return building;
+    }
+
+    private static VisageChanger Visages(GameObject go, params string[] names) {
+        VisageChanger changer = Add<VisageChanger>(go);
+        changer.visages = Array.ConvertAll(names, n => Obj(n, go).transform);
+        return changer;
+    }
+
+    /// Amounts of food, wood, gold and mana.
+    private static int[] Res(int food = 0, int wood = 0, int gold = 0, int mana = 0) {
+        return new[] { food, wood, gold, mana };
+    }
+
+    private static ResourceContainer Container(GameObject go, ResourceContainer.RESOURCE_CONTAINER_TYPE type, int[] amounts, int workers) {
+        ResourceContainer c = Add<ResourceContainer>(go);
+        c.ResourceType = type;
+        c.Food = amounts[0]; c.Wood = amounts[1]; c.Gold = amounts[2]; c.Mana = amounts[3];
+        c.Workers = workers;
+        return c;
+    }
+
+    /// A task the player taps: a request source with its cost (taking one worker) and reward.
+    private static LevelControlRequestSource Source(GameObject go, GraphVertex vertex, RESOURCE_TYPE type, WORKER_ACTION_TYPE action, int[] cost, int[] reward) {
+        Add<BoxCollider>(go);
+        LevelControlRequestSource source = Add<LevelControlRequestSource>(go);
+        Set(source, "vertex", vertex);
+        if (vertex != null) go.transform.position = vertex.transform.position;
+        source.ResourceType = type;
+        source.ActionType = action;
+        source.Requirements = cost != null;
+        source.Reward = reward != null;
+        if (cost != null) source.RequirementsContainer = Container(go, ResourceContainer.RESOURCE_CONTAINER_TYPE.REQUIREMENT, cost, 1);
+        if (reward != null) source.RewardContainer = Container(go, ResourceContainer.RESOURCE_CONTAINER_TYPE.REWARD, reward, 0);
+        source.RefreshComponents();
+        Add<ClickableVertex>(go);
+        return source;
+    }
+
+    private static Transform SourcePrefab(string name, RESOURCE_TYPE type, WORKER_ACTION_TYPE action, int[] cost, int[] reward) {
+        return Prefab(name, go => Source(go, null, type, action, cost, reward)).transform;
     }
 
     /// The level's GUI: resources, clock, goals, hint, menu, speed, tap-to-play, time's up, the summary.

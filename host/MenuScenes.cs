@@ -27,7 +27,7 @@ public static partial class Scenes {
         audio.items = new[] {
             Music("MMMusic"), Music("cinematicsMusic"), Music("ingameMusic"),
             Sound("forrest", 8f), Sound("fireworks", 3f), Sound("woohoo", 1.5f), Sound("GoalDone", 1f),
-            Sound("GoalBroken", 1f), Sound("TutorialTableShown", 1f), Sound("beatenSplash", 2f), Sound("yes", 0.5f), Sound("rain", 6f),
+            Sound("GoalBroken", 1f), Sound("TutorialTableShown", 1f), Sound("beatenSplash", 2f), Sound("yes", 0.5f), Sound("rain", 6f), Sound("chop", 1f),
         };
         GameObject despawner = Obj("PoolDespawner", root);
         Add<PoolDespawner>(despawner);

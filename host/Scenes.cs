@@ -17,6 +17,8 @@ public static partial class Scenes {
         { "MasterLevel", MasterLevel },
         { "config_A", ConfigA },
         { "lvl1", Lvl1 },
+        { "lvl2", Lvl2 },
+        { "lvl3", Lvl3 },
         { "guiScene", GuiScene },
     };
 

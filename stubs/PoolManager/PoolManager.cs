@@ -46,8 +46,17 @@ public class SpawnPool : MonoBehaviour, IEnumerable {
         return inst;
     }
 
+    /// A spawned particle system plays, and goes back to the pool once it is no longer alive.
     public ParticleSystem Spawn(ParticleSystem prefab, Vector3 pos, Quaternion rot) {
-        return Spawn(prefab.transform, pos, rot).GetComponent<ParticleSystem>();
+        ParticleSystem particles = Spawn(prefab.transform, pos, rot).GetComponent<ParticleSystem>();
+        particles.Play();
+        StartCoroutine(DespawnWhenDead(particles));
+        return particles;
+    }
+
+    private IEnumerator DespawnWhenDead(ParticleSystem particles) {
+        while (particles.IsAlive()) yield return null;
+        if (IsSpawned(particles.transform)) Despawn(particles.transform);
     }
 
     public bool IsSpawned(Transform instance) {

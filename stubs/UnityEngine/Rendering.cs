@@ -1,6 +1,6 @@
 // Stand-in for what Unity 4 draws or plays (renderers, materials, textures, GUITexture, GUIText,
 // lights, particles, audio sources, cameras, colliders, gizmos, WWW): property holders, nothing drawn.
-// Cameras share one fixed projection: viewport = (x / 20 + 0.5, y / 20 + 0.5, z).
+// Cameras share one fixed projection, looking down on the ground: viewport = (x / 20 + 0.5, z / 20 + 0.5, y).
 using System.IO;
 
 namespace UnityEngine {
@@ -43,11 +43,14 @@ namespace UnityEngine {
         public float intensity = 1f;
     }
 
+    /// Plays for duration seconds from its object's activation or Play, unless it loops.
     public class ParticleSystem : Component {
-        private bool playing = true;
-        public void Play() { playing = true; }
-        public void Stop() { playing = false; }
-        public bool IsAlive() { return playing; }
+        public float duration = 1f;
+        public bool loop;
+        private float playedAt = float.MinValue;
+        public void Play() { playedAt = Time.time; }
+        public void Stop() { playedAt = float.MinValue; loop = false; }
+        public bool IsAlive() { return loop || Time.time - playedAt < duration; }
     }
 
     public class ParticleEmitter : Component {
@@ -78,14 +81,13 @@ namespace UnityEngine {
             }
         }
 
-        public Vector3 WorldToViewportPoint(Vector3 p) { return new Vector3(p.x / 20f + 0.5f, p.y / 20f + 0.5f, p.z); }
-        public Vector3 ViewportToWorldPoint(Vector3 v) { return new Vector3((v.x - 0.5f) * 20f, (v.y - 0.5f) * 20f, v.z); }
+        public Vector3 WorldToViewportPoint(Vector3 p) { return new Vector3(p.x / 20f + 0.5f, p.z / 20f + 0.5f, p.y); }
+        public Vector3 ViewportToWorldPoint(Vector3 v) { return new Vector3((v.x - 0.5f) * 20f, v.z, (v.y - 0.5f) * 20f); }
         public Vector3 WorldToScreenPoint(Vector3 p) { Vector3 v = WorldToViewportPoint(p); return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z); }
         public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z)); }
 
         public Ray ScreenPointToRay(Vector3 s) {
-            Vector3 origin = ScreenToWorldPoint(s);
-            return new Ray(new Vector3(origin.x, 1000f, origin.y), -Vector3.up);
+            return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, 50f)), -Vector3.up);
         }
     }
 
@@ -110,15 +112,34 @@ namespace UnityEngine {
         public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
 
+    /// Rays hit the enabled box colliders of active objects, as axis-aligned boxes.
     public static class Physics {
-        /// Nothing in the stand-in has a shape: a ray hits nothing.
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) {
-            hit = new RaycastHit();
-            return false;
+            return Raycast(new Ray(origin, direction), out hit, distance, -1);
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask) {
-            return Raycast(ray.origin, ray.direction, out hit, distance);
+            hit = new RaycastHit();
+            float nearest = distance;
+            foreach (BoxCollider box in Object.FindObjectsOfType<BoxCollider>()) {
+                if (!box.enabled || (layerMask & (1 << box.gameObject.layer)) == 0) continue;
+                Vector3 half = Vector3.Scale(box.size, box.transform.lossyScale) * 0.5f, c = box.transform.TransformPoint(box.center);
+                float enter = 0f, exit = nearest;
+                for (int i = 0; i < 3 && enter <= exit; i++) {
+                    float o = i == 0 ? ray.origin.x : i == 1 ? ray.origin.y : ray.origin.z, d = i == 0 ? ray.direction.x : i == 1 ? ray.direction.y : ray.direction.z;
+                    float lo = (i == 0 ? c.x - half.x : i == 1 ? c.y - half.y : c.z - half.z), hi = lo + 2f * (i == 0 ? half.x : i == 1 ? half.y : half.z);
+                    if (Mathf.Abs(d) < 1e-6f) { if (o < lo || o > hi) enter = float.MaxValue; continue; }
+                    float t1 = (lo - o) / d, t2 = (hi - o) / d;
+                    enter = Mathf.Max(enter, Mathf.Min(t1, t2));
+                    exit = Mathf.Min(exit, Mathf.Max(t1, t2));
+                }
+                if (enter <= exit && enter < nearest) {
+                    nearest = enter;
+                    hit.collider = box;
+                    hit.point = ray.origin + ray.direction * enter;
+                }
+            }
+            return hit.collider != null;
         }
     }
 

@@ -37,9 +37,9 @@ public class LevelControl : MonoBehaviour {
 		set { requestsDisabledException = value; }
 	}
 
-	// the request could be taken now if a worker were free: it is interactive and the resources suffice
+	// the request could be taken now if a worker were free: it is interactive, a worker can reach it and the resources suffice
 	public bool CanRequestBeAcceptable(ILevelControlRequestSource source) {
-		return source.IsInteractive() && ObjectManager.Resources.RequirementsMet(source);
+		return source.IsInteractive() && source.Vertex.Reachable && ObjectManager.Resources.RequirementsMet(source);
 	}
 
 	public bool IsRequestAcceptable(ILevelControlRequestSource source) {

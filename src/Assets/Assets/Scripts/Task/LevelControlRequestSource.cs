@@ -476,6 +476,7 @@ public class LevelControlRequestSource : MonoBehaviour,LevelControl.ILevelContro
 	{
 		if(Cancellable) {
 			WorkerHandler.CancelWorker(worker);
+			ObjectManager.LevelControl.RefundRequest(this);
 		}
 	}
 	

@@ -68,6 +68,15 @@ public class BuildableRequestSource : MonoBehaviour {
 	}
 	
 	private void SingleTaskDone() {
+		// the level rises once per task, however many workers did it, and before the task counts as finished
+		if(!destroyOnTaskDone) {
+			actualLevel++;
+			if(disassembling) {
+				SendMessage("ShowLess", SendMessageOptions.DontRequireReceiver);
+			}else {
+    			SendMessage("ShowMore", SendMessageOptions.DontRequireReceiver);
+			}
+		}
 		WorkFinished();
 	}
 
@@ -84,13 +93,6 @@ public class BuildableRequestSource : MonoBehaviour {
     		destroyOnTaskDoneFinished = true;
 			objectToShowAfter.SetActive(true);
 			Destroy(gameObject);
-		}else {
-			actualLevel++;
-			if(disassembling) {
-				SendMessage("ShowLess", SendMessageOptions.DontRequireReceiver);
-			}else {
-    			SendMessage("ShowMore", SendMessageOptions.DontRequireReceiver);
-			}
 		}
     }
 	
