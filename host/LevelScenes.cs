@@ -210,6 +210,39 @@ public static partial class Scenes {
         ConditionHaveResources haveFood = Goal<ConditionHaveResources>(goals, "lvl1_goal_food");
         haveFood.type = INGAME_RESOURCE_TYPE.FOOD;
         haveFood.conditionCount = 20;
+        Goal<ConditionBuildMint>(goals, "lvl1_goal_mint");
+        Goal<ConditionBuildTowers>(goals, "lvl1_goal_tower");
+
+        // two dialogs before the level starts, and a hint panel shown once they are over
+        DialogManager dialogs = level.GetComponentInChildren<DialogManager>();
+        dialogs.firstDialog = Dialog(dialogs.gameObject, "Welcome", "lvl1_dialog_1");
+        dialogs.firstDialog.nextDialog = Dialog(dialogs.gameObject, "Goals", "lvl1_dialog_2");
+        dialogs.firstDialog.nextDialog.gameObject.SetActive(false);
+        GameObject after = Label(level, "AfterDialog", "Tap a task!").gameObject;
+        Add<EnableAfterDialog>(Obj("ShowAfterDialog", level)).goToEnable = after;
+        GameObject windmill = Obj("Windmill", level);
+        AnimationPauser pauser = Add<AnimationPauser>(windmill);
+        pauser.anim = Add<Animation>(windmill);
+        pauser.anim.clip = new AnimationClip { name = "turn", length = 4f };
+        pauser.anim.wrapMode = WrapMode.Loop;
+        pauser.anim.Play();
+    }
+
+    private static GameObject dialogBoard;
+
+    /// A dialog of the level: shown on a board from the "GuiPool" pool, tapped to go on or skipped.
+    private static Dialog Dialog(GameObject parent, string name, string textKey) {
+        if (dialogBoard == null) {
+            dialogBoard = Prefab("DialogBoard", board => {
+                Add<DialogBoard>(board).label = Label(board, "Text", "");
+                Button(board, "Next", board, "DialogTapped");
+                Button(board, "Skip", board, "DialogSkipTapped");
+            });
+        }
+        Dialog dialog = Add<Dialog>(Obj(name, parent));
+        dialog.dialogBoardPrefab = dialogBoard.transform;
+        dialog.textKey = textKey;
+        return dialog;
     }
 
     /// A third-person level: one worker stands in the level; a tap on the ground walks it to the closest
@@ -368,6 +401,9 @@ public static partial class Scenes {
         GameObject tapToPlay = Obj("TapToPlay", gui);
         Add<TapToPlay>(tapToPlay).panelToDisable = Add<UIPanel>(Label(tapToPlay, "Panel", "Tap to play").gameObject);
         tapToPlay.GetComponent<TapToPlay>().panelToDisable.enabled = false;
+        foreach (TutorialPositions.TUTORIAL_POSITION position in new[] { TutorialPositions.TUTORIAL_POSITION.BOTTOM_LEFT, TutorialPositions.TUTORIAL_POSITION.CENTER, TutorialPositions.TUTORIAL_POSITION.BOTTOM_RIGHT }) {
+            Add<TutorialPositionIdentifier>(Obj(position.ToString(), gui)).position = position;
+        }
         TimesUp timesUp = Add<TimesUp>(Obj("TimesUp", gui));
         timesUp.failLabel = Label(timesUp.gameObject, "Fail", "Time's up!").gameObject;
         timesUp.failLabel.SetActive(false);

@@ -20,6 +20,7 @@ public static partial class Scenes {
         { "lvl2", Lvl2 },
         { "lvl3", Lvl3 },
         { "guiScene", GuiScene },
+        { "Outro", () => Obj("Outro") },
     };
 
     /// A level is started as the map starts it: the level to load is noted, then "LoadingLevel" loads.

@@ -8,13 +8,16 @@ using UnityEngine;
 public static class TextScreen {
     public static void Show() {
         Console.WriteLine("scenes: " + string.Join(", ", Engine.LoadedScenes));
-        foreach (GameObject root in Engine.Roots.Where(r => r.activeSelf)) Show(root.transform, 0);
+        foreach (GameObject root in Engine.Roots.Where(r => r.activeSelf)) Show(root.transform, 0, true);
     }
 
-    private static void Show(Transform t, int depth) {
-        Console.WriteLine(new string(' ', depth * 2) + t.name + Describe(t.gameObject));
+    /// A switched-off UIPanel draws none of the widgets under it.
+    private static void Show(Transform t, int depth, bool drawn) {
+        UIPanel panel = t.GetComponent<UIPanel>();
+        drawn &= panel == null || panel.enabled;
+        Console.WriteLine(new string(' ', depth * 2) + t.name + (drawn ? Describe(t.gameObject) : ""));
         foreach (Transform child in t) {
-            if (child.gameObject.activeSelf) Show(child, depth + 1);
+            if (child.gameObject.activeSelf) Show(child, depth + 1, drawn);
         }
     }
 

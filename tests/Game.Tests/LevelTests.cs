@@ -6,7 +6,14 @@ using Xunit;
 public class LevelTests {
     public static void StartLevel(string level = "lvl1") {
         TestGame.Start(level);
-        TestGame.Run("wait 3", "click Play", "wait 1", "swipe Left", "wait 0.5");
+        TestGame.Run("wait 3", "click Play", "wait 0.5", "click Skip", "wait 0.5", "swipe Left", "wait 0.5");
+    }
+
+    /// Meets lvl1's goals through its tasks: food, a mint, the tower.
+    public static void WinLevel() {
+        ObjectManager.Resources.Wood = 20;
+        ObjectManager.Resources.Food = 15;
+        TestGame.Run("tap Berries", "tap Mint", "wait 6", "tap Tower", "tap Tower", "wait 10", "tap Tower", "tap Tower", "wait 10");
     }
 
     private static Worker[] Workers(WORKER_TYPE type) {

@@ -103,7 +103,7 @@ public class MapTests {
         string screen = TestGame.Run("wait 3", "show");
         Assert.Equal(new[] { "LoadingLevel", "MasterLevel", "config_A", "lvl1", "guiScene" }, Engine.LoadedScenes);
         Assert.Contains("Progress  [slider 1]", screen);
-        Assert.Contains("Goals  [label \"- Gather 20 food\\n\"]", screen);
+        Assert.Contains("Goals  [label \"- Gather 20 food\\n- Build a mint\\n- Build the tower up\\n\"]", screen);
         Assert.Contains("Tip  [label \"Tip:", screen);
         Assert.Contains("View  [label \"Play\"]", screen);
         Assert.NotNull(CameraIdentification.EnvCamera);
@@ -119,8 +119,8 @@ public class MapTests {
     [Fact]
     public void AWonLevelShowsItsStarOnTheMapAndTheNextLevelIsSelected() {
         TestGame.Start("Map");
-        TestGame.Run("wait 3", "tap Level1", "wait 4", "click Play", "wait 1", "swipe Left", "wait 1");
-        ObjectManager.Resources.Food = 20;
+        TestGame.Run("wait 3", "tap Level1", "wait 4", "click Play", "wait 0.5", "click Skip", "wait 0.5", "swipe Left", "wait 1");
+        LevelTests.WinLevel();
         string screen = TestGame.Run("wait 6", "show");
         Assert.Contains("Star  [sprite starGold]", screen);
         TestGame.Run("click Summary/Close", "wait 5");

@@ -67,10 +67,12 @@ public class TapToPlay : MonoBehaviour
 	void RegisterTap()
 	{
 		FingerGestures.OnSwipe += new FingerGestures.SwipeEventHandler(HandleFingerGesturesOnSwipe);
+		FingerGestures.OnFingerTap += HandleFingerGesturesOnFingerTap;
 	}
 	
 	void UnregisterTap()
 	{
 		FingerGestures.OnSwipe -= HandleFingerGesturesOnSwipe;
+		FingerGestures.OnFingerTap -= HandleFingerGesturesOnFingerTap;
 	}
 }
