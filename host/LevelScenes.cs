@@ -40,9 +40,10 @@ public static partial class Scenes {
         objects.workers = Add<WorkerManager>(master);
         objects.workers.workerRequestDispatcher = Dispatcher(master, WORKER_TYPE.WORKER);
         objects.workers.trollRequestDispatcher = Dispatcher(master, WORKER_TYPE.TROLL);
-        Add<GameClock>(master);
-        Add<GameSpeedManager>(master);
-        Add<LevelManager>(master);
+        // on objects of their own: a message names the handlers of every component of an object
+        Add<GameClock>(Obj("GameClock", master));
+        Add<GameSpeedManager>(Obj("GameSpeedManager", master));
+        Add<LevelManager>(Obj("LevelManager", master));
         GameObject wizard = Obj("Wizard", master);
         Add<Wizard>(wizard);
         Add<CheaperRequirementsSpell>(Obj("CheaperRequirements", wizard));

@@ -37,7 +37,7 @@ public class ValueChanger : MonoBehaviour {
 		private set { actualValue = value; }
 	}
 	
-	private void Start()
+	private void Awake()
 	{
 		this.enabled = false;
 		Reset();
