@@ -1,6 +1,7 @@
 // Loading and playing a level: "LoadingLevel", then additively "MasterLevel" (the level's managers),
 // "config_A" (resource and action parameters), the level itself ("lvl1") and its GUI ("guiScene").
 using System;
+using System.Linq;
 using System.Reflection;
 using HutongGames.PlayMaker;
 using UnityEngine;
@@ -35,6 +36,19 @@ public static partial class Scenes {
         objects.prefabManager.worker = WorkerPrefab("Worker", typeof(WorkerBehaviorCommon), typeof(GremlinWalkAnimator));
         objects.prefabManager.troll = WorkerPrefab("Troll", typeof(WorkerBehaviorCommon));
         objects.prefabManager.cancelWorkerGadget = Prefab("CancelWorkerGadget", g => { Add<BoxCollider>(g); Add<CancelWorkerGadget>(g); }).transform;
+        objects.prefabManager.timeStolenPuff = Transient("TimeStolenPuff", "IngameMisc", 2f, go => Add<TimeStolenDescriptionLabel>(Label(go, "Amount", "").gameObject));
+        objects.prefabManager.deadBanditMushroom = Transient("DeadBanditMushroom", "IngameMisc", 3f, go => {});
+        objects.prefabManager.rejuvenateParticles = Prefab("RejuvenateParticles", go => Add<ParticleSystem>(go)).transform;
+        objects.prefabManager.entangleParticles = Prefab("EntangleParticles", go => {
+            EntangleEffectController entangle = Add<EntangleEffectController>(go);
+            entangle.anim = Add<Animation>(go);
+            entangle.anim.clips = new System.Collections.Generic.List<AnimationClip> { Clip("start"), Clip("idle"), Clip("end") };
+            entangle.startAnimName = "start";
+            entangle.idleAnimName = "idle";
+            entangle.endAnimName = "end";
+            entangle.oneShots = new[] { Add<ParticleEmitter>(Obj("Burst", go)) };
+            entangle.permanents = new[] { Add<ParticleEmitter>(Obj("Leaves", go)) };
+        }).transform;
         objects.levelControl = Add<LevelControl>(master);
         objects.resources = Add<ResourceManager>(master);
         objects.workers = Add<WorkerManager>(master);
@@ -51,6 +65,25 @@ public static partial class Scenes {
         Add<MotherNatureAidSpell>(Obj("MotherNatureAid", wizard));
         Add<TreeRejuvenationSpell>(Obj("TreeRejuvenation", wizard));
         Add<WorkerSpeedSpell>(Obj("WorkerSpeed", wizard));
+    }
+
+    private static AnimationClip Clip(string name) {
+        return new AnimationClip { name = name, length = 1f };
+    }
+
+    /// A prefab that, once spawned, goes back to its pool after some seconds (a scripted-action chain).
+    private static Transform Transient(string name, string pool, float seconds, Action<GameObject> build) {
+        return Prefab(name, go => {
+            build(go);
+            SAS_Queue queue = Add<SAS_Queue>(go);
+            SAS_Wait wait = Add<SAS_Wait>(go);
+            wait.time = seconds;
+            SAS_DespawnObject despawn = Add<SAS_DespawnObject>(go);
+            despawn.inst = go.transform;
+            despawn.poolName = pool;
+            queue.queue = new Abstract_SAS_ScriptAction[] { wait, despawn };
+            Add<SAS_Trigger_OnEnabled>(go).action = queue;
+        }).transform;
     }
 
     private static RequestDispatcher Dispatcher(GameObject master, WORKER_TYPE type) {
@@ -71,9 +104,10 @@ public static partial class Scenes {
             WorkerAnimator animator = go.GetComponent<WorkerAnimator>();
             animator.workerAnim = animation;
             Add<WorkerSpeedAnimationSpeeder>(go).workerAnimator = animator;
+            Add<BoxCollider>(go).isTrigger = true;
             foreach (Component c in new Component[] { animator, go.GetComponent<GremlinWalkAnimator>() }) {
                 foreach (FieldInfo f in c == null ? new FieldInfo[0] : c.GetType().GetFields()) {
-                    if (f.FieldType == typeof(AnimationClip)) f.SetValue(c, new AnimationClip { name = f.Name.Replace("Clip", ""), length = 1f });
+                    if (f.FieldType == typeof(AnimationClip)) f.SetValue(c, Clip(f.Name.Replace("Clip", "")));
                 }
             }
             WorkingOutfit outfit = go.GetComponent<WorkingOutfit>();
@@ -282,6 +316,81 @@ public static partial class Scenes {
         Source(Obj("Bush", level), v[2], RESOURCE_TYPE.NO_ACTION_REWARD_ON_DONE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5));
         Source(Obj("Shrub", level), v[3], RESOURCE_TYPE.NO_ACTION_REWARD_ON_DONE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5));
         Goal<ConditionHaveResources>(goals, "lvl1_goal_food").conditionCount = 20;
+    }
+
+    /// Bandits and spells: a bandit spawner, an evil land with its guardian, a barricaded worker behind
+    /// rubble only the troll clears, a corrupted farm to heal, and a spell-casting source for each spell.
+    private static void Lvl4() {
+        GameObject level, goals;
+        GraphVertex[] v = Level("lvl4", 8, out level, out goals);
+        Shack shack = level.GetComponentInChildren<Shack>();
+        shack.InitMana = 20;
+        shack.InitTrolls = 2;
+        string[] spells = { "CheaperRequirements", "FastHarvest", "MotherNatureAid", "TreeRejuvenation", "WorkerSpeed" };
+        for (int i = 0; i < spells.Length; i++) {
+            GameObject spell = Obj(spells[i] + "Spell", level);
+            LevelControlRequestSource source = Source(spell, v[1], RESOURCE_TYPE.SPELL_CASTING_ITEM, WORKER_ACTION_TYPE.SPELL_CAST_EASY, Res(mana: 5), null);
+            spell.GetComponent<SpellCastingRequestSource>().spellType = (SPELL_TYPE) Enum.Parse(typeof(SPELL_TYPE), ToEnumName(spells[i]));
+            source.WorkerType = WORKER_TYPE.WORKER;
+        }
+        Add<CastReadyParticlesRequestSource>(level.transform.Find("WorkerSpeedSpell").gameObject).particlesPrefab = Prefab("Sparkles", go => Add<ParticleSystem>(go).loop = true).transform;
+
+        GameObject farm = Obj("CorruptedFarm", level);
+        Source(farm, v[2], RESOURCE_TYPE.BUILDABLE_ITEM, WORKER_ACTION_TYPE.HEAL_EASY, Res(), null);
+        farm.GetComponent<BuildableRequestSource>().maxLevel = 2;
+        Add<CorruptedFarm>(farm);
+        GameObject tree = Obj("Tree", level);
+        Source(tree, v[3], RESOURCE_TYPE.LUMBERABLE_ITEM, WORKER_ACTION_TYPE.LUMBER_EASY, Res(), Res(wood: 5));
+        Visages(tree, "Standing", "Stump").additiveVisageInsteadOfSwap = false;
+
+        BanditSpawner spawner = Add<BanditSpawner>(Obj("BanditSpawner", level));
+        spawner.vertex = v[4];
+        spawner.banditPrefab = BanditPrefab("Bandit", typeof(BanditBehaviorCommonFlee));
+        spawner.initialDelay = 3f;
+        spawner.frequency = 20f;
+        spawner.numberOfBandits = 2;
+
+        GameObject guardian = Instantiate(BanditPrefab("Guardian", typeof(BanditBehaviorEvilLandGuardian)).transform, level);
+        guardian.transform.position = v[5].transform.position;
+        Set(guardian.GetComponent<Bandit>().rSource, "vertex", v[5]);
+        BanditBehaviorEvilLandGuardian guard = guardian.GetComponent<BanditBehaviorEvilLandGuardian>();
+        guard.evilLand = Obj("EvilLand", level);
+        guard.purgeEffect = Obj("PurgeEffect", level);
+        guard.purgeEffect.SetActive(false);
+
+        v[6].Blocking = true;
+        Source(Obj("Rubble", level), v[6], RESOURCE_TYPE.OBSTACLE, WORKER_ACTION_TYPE.REMOVE_EASY, Res(), null).WorkerType = WORKER_TYPE.TROLL;
+        GameObject prisoner = Obj("BarricadedWorker", level);
+        BarricadedWorker barricaded = Add<BarricadedWorker>(prisoner);
+        barricaded.vertex = v[6];
+        barricaded.anim = Add<Animation>(prisoner);
+        barricaded.idleClips = new[] { new AnimationClip { name = "wave", length = 2f } };
+        Goal<ConditionPurgeEvilLands>(goals, "lvl4_goal_evilLand").conditionCount = 1;
+        Goal<ConditionRescueWorkers>(goals, "lvl4_goal_rescue").conditionCount = 1;
+        Goal<ConditionPurgeCorruptedFarms>(goals, "lvl4_goal_farm").conditionCount = 1;
+    }
+
+    private static string ToEnumName(string name) {
+        return string.Concat(name.Select((c, i) => i > 0 && char.IsUpper(c) ? "_" + c : c.ToString())).ToUpperInvariant();
+    }
+
+    /// A bandit: it walks the graph on its own; its "Target" child is the task a troll takes to fight it.
+    private static GameObject BanditPrefab(string name, Type behaviour) {
+        return Prefab(name, go => {
+            GameObject model = Obj("Model", go);
+            go.AddComponent(behaviour);
+            Bandit bandit = Add<Bandit>(go);
+            BanditAnimator animator = go.GetComponent<BanditAnimator>();
+            animator.banditAnim = Add<Animation>(model);
+            foreach (FieldInfo f in typeof(BanditAnimator).GetFields()) {
+                if (f.FieldType == typeof(AnimationClip)) f.SetValue(animator, Clip(f.Name.Replace("Clip", "")));
+            }
+            GameObject target = Obj("Target", go);
+            bandit.rSource = Source(target, null, RESOURCE_TYPE.FIGHTABLE_ITEM, WORKER_ACTION_TYPE.FIGHT_EASY, Res(), null);
+            bandit.rSource.WorkerType = WORKER_TYPE.TROLL;
+            target.GetComponent<FightableRequestSource>().bandit = bandit;
+            target.GetComponent<BoxCollider>().isTrigger = true;
+        });
     }
 
     private static GameObject Instantiate(Transform prefab, GameObject parent) {

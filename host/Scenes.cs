@@ -19,6 +19,7 @@ public static partial class Scenes {
         { "lvl1", Lvl1 },
         { "lvl2", Lvl2 },
         { "lvl3", Lvl3 },
+        { "lvl4", Lvl4 },
         { "guiScene", GuiScene },
         { "Outro", () => Obj("Outro") },
     };

@@ -155,6 +155,7 @@ namespace UnityEngine {
                 if (inv.repeat > 0f) inv.at += inv.repeat; else invocations.Remove(inv);
                 if (Object.Alive(inv.target) && inv.target.owner.activeInHierarchy) Messages.Call(inv.target, inv.method, null, false);
             }
+            Triggers();
             foreach (MonoBehaviour b in AllBehaviours()) {
                 foreach (Coroutine co in b.coroutines.ToList()) co.Step();
             }
@@ -171,6 +172,31 @@ namespace UnityEngine {
                 load.op.isDone = true;
                 load.op.progress = 1f;
             }
+        }
+
+        private static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+        /// Overlapping box colliders, one of them a trigger: OnTriggerEnter the first frame, then OnTriggerStay.
+        private static void Triggers() {
+            BoxCollider[] boxes = Object.FindObjectsOfType<BoxCollider>().Where(b => b.enabled).ToArray();
+            HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < boxes.Length; i++) {
+                for (int j = i + 1; j < boxes.Length; j++) {
+                    if ((boxes[i].isTrigger || boxes[j].isTrigger) && boxes[i].gameObject != boxes[j].gameObject && Overlap(boxes[i], boxes[j])) now.Add((boxes[i], boxes[j]));
+                }
+            }
+            foreach ((Collider a, Collider b) pair in now) {
+                string message = touching.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter";
+                pair.a.gameObject.SendMessage(message, pair.b, SendMessageOptions.DontRequireReceiver);
+                pair.b.gameObject.SendMessage(message, pair.a, SendMessageOptions.DontRequireReceiver);
+            }
+            touching = now;
+        }
+
+        private static bool Overlap(BoxCollider a, BoxCollider b) {
+            Vector3 ca = a.transform.TransformPoint(a.center), cb = b.transform.TransformPoint(b.center);
+            Vector3 ha = Vector3.Scale(a.size, a.transform.lossyScale) * 0.5f, hb = Vector3.Scale(b.size, b.transform.lossyScale) * 0.5f;
+            return Mathf.Abs(ca.x - cb.x) <= ha.x + hb.x && Mathf.Abs(ca.y - cb.y) <= ha.y + hb.y && Mathf.Abs(ca.z - cb.z) <= ha.z + hb.z;
         }
 
         internal static void DestroyNow(Object obj) {
