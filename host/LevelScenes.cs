@@ -200,6 +200,7 @@ public static partial class Scenes {
         Visages(tree, "Standing", "Stump").additiveVisageInsteadOfSwap = false;
         Add<WorkAudibleRequestSource>(tree).audioItemName = "chop";
         Add<WorkIconRequestSource>(tree);
+        Add<RingSelectable>(tree);
 
         GameObject rock = Obj("Rock", level);
         LevelControlRequestSource rockSource = Source(rock, v[4], RESOURCE_TYPE.MINABLE_ITEM, WORKER_ACTION_TYPE.MINE_EASY, Res(food: 1), Res(gold: 5));
@@ -240,7 +241,24 @@ public static partial class Scenes {
         Source(boulder, v[10], RESOURCE_TYPE.OBSTACLE, WORKER_ACTION_TYPE.REMOVE_EASY, Res(), null).WorkerType = WORKER_TYPE.TROLL;
         v[10].Blocking = true;
         Source(Obj("Log", level), v[6], RESOURCE_TYPE.OBSTACLE, WORKER_ACTION_TYPE.REMOVE_EASY, Res(), Res(wood: 2)).WorkerType = WORKER_TYPE.TROLL;
-        Source(Obj("Nugget", level), v[11], RESOURCE_TYPE.ONE_TIME_COLLECTABLE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(gold: 10));
+        Add<GraphPathDisplayer>(Source(Obj("Nugget", level), v[11], RESOURCE_TYPE.ONE_TIME_COLLECTABLE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(gold: 10)).gameObject);
+
+        // tooltips on a long press, the hint's task seeker, fireworks when the goals are done
+        ToolTip tip = Add<ToolTip>(rock);
+        tip.toolTipPrefab = ToolTipWindowPrefab(ToolTipWindow.ToolTipType.NEED_INCOME);
+        tip.toolTipTitleKey = "tooltip_rock";
+        ToolTipTitle title = Add<ToolTipTitle>(level.transform.Find("Shack").gameObject);
+        title.toolTipPrefab = Prefab("ToolTipWindowTitle", go => Add<ToolTipWindowTitle>(go).titleLabel = Label(go, "Title", "")).GetComponent<ToolTipWindowTitle>();
+        title.titleKey = "tooltip_shack";
+        GameObject seeker = Obj("TaskSeeker", level);
+        GraphWalker seekerWalker = Add<GraphWalker>(seeker);
+        seekerWalker.ActualVertex = v[0];
+        Add<TaskSeeker>(seeker).walker = seekerWalker;
+        Add<FireworksSpawner>(Obj("Fireworks", level)).fireworksPrefab = Prefab("FireworksShow", go =>
+            Add<FireworksExplosionLooper>(go).explosionPrefab = Add<ParticleSystem>(Prefab("Explosion", e => {}))).transform;
+        GameObject sparks = Obj("Sparks", level);
+        Add<ParticleSystem>(sparks).duration = 2f;
+        Add<AutoDestroyParticleSystem>(sparks);
 
         ConditionHaveResources haveFood = Goal<ConditionHaveResources>(goals, "lvl1_goal_food");
         haveFood.type = INGAME_RESOURCE_TYPE.FOOD;
@@ -463,6 +481,8 @@ public static partial class Scenes {
         LevelGUIManager manager = Add<LevelGUIManager>(gui);
         GameObject camera = Obj("GuiCamera", gui);
         Add<CameraIdentification>(camera).id = CameraIdentification.CameraId.GUI;
+        manager.focusSpot = FocusSpot(gui);
+        GuiServices(gui, camera.GetComponent<Camera>(), manager.focusSpot);
         Add<TBInputManagerLoader>(camera).cameraId = CameraIdentification.CameraId.GUI;
         Add<TBInputManagerLoader>(Obj("EnvInput", gui)).cameraId = CameraIdentification.CameraId.ENVIRONMENT;
 

@@ -14,7 +14,8 @@ public static partial class Scenes {
         guide.guideToFollow = manager.mapLevelArrow.transform;
         Add<MapHunter>(Obj("Hunter", map)).target = guide.transform;
         GameObject camera = Obj("Camera", map);
-        Add<Camera>(camera);
+        GuiServices(map, Add<Camera>(camera), null);
+        Transform bestTimes = ToolTipWindowPrefab(ToolTipWindow.ToolTipType.BEST_TIMES);
         Add<SmoothLookAtConstraint>(camera);
         Add<MapCameraRotation>(camera);
 
@@ -33,6 +34,7 @@ public static partial class Scenes {
             visage.goldSpriteName = "starGold";
             visage.silverSpriteName = "starSilver";
             visage.flowerOnNonPlayedLvls = false;
+            Add<ToolTipSimple>(button).toolTipPrefab = bestTimes;
         }
 
         Add<MapChapterLabel>(Label(map, "Chapter", "").gameObject);

@@ -56,6 +56,22 @@ public static class PlayerInput {
         go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
     }
 
+    /// A finger held on an object: the Toolbox's long press ("OnLongPress"); the next tap lifts it.
+    public static void Hold(string path) {
+        GameObject go = Reachable(path);
+        if (go != null) go.SendMessage("OnLongPress", SendMessageOptions.DontRequireReceiver);
+    }
+
+    private static GameObject hovered;
+
+    /// The mouse moved onto an object: OnMouseExit for the one it left, OnMouseEnter for this one.
+    public static void Hover(string path) {
+        GameObject go = Reachable(path);
+        if (hovered != null && hovered != go) hovered.SendMessage("OnMouseExit", SendMessageOptions.DontRequireReceiver);
+        hovered = go;
+        if (go != null) go.SendMessage("OnMouseEnter", SendMessageOptions.DontRequireReceiver);
+    }
+
     /// A tap in the world: the object's TBTap, then FingerGestures' tap at its screen point.
     public static void Tap(string path) {
         GameObject go = Reachable(path);

@@ -48,6 +48,12 @@ public static class Program {
             case "tap":
                 PlayerInput.Tap(arg);
                 break;
+            case "hold":
+                PlayerInput.Hold(arg);
+                break;
+            case "hover":
+                PlayerInput.Hover(arg);
+                break;
             case "swipe":
             case "swipe2":
                 FingerGestures.Swipe((FingerGestures.SwipeDirection) Enum.Parse(typeof(FingerGestures.SwipeDirection), arg, true), words[0] == "swipe2");

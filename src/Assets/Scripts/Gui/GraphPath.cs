@@ -1,2 +1,6 @@
+using UnityEngine;
+using System.Collections.Generic;
+
 public class GraphPath {
+    public readonly List<Transform> markers = new List<Transform>();
 }
