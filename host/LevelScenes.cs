@@ -209,6 +209,7 @@ public static partial class Scenes {
         VisageChanger rockVisage = Visages(rock, "Small", "Big");
         rockVisage.actualVisage = 2;
         rockVisage.additiveVisageInsteadOfSwap = false;
+        Add<RingSelectable>(rock);
         PuffableRequestSource puffs = Add<PuffableRequestSource>(rock);
         puffs.puffs = new[] { Add<ParticleSystem>(Prefab("Dust", go => {})) };
 
@@ -247,6 +248,9 @@ public static partial class Scenes {
         ToolTip tip = Add<ToolTip>(rock);
         tip.toolTipPrefab = ToolTipWindowPrefab(ToolTipWindow.ToolTipType.NEED_INCOME);
         tip.toolTipTitleKey = "tooltip_rock";
+        ToolTip siteTip = Add<ToolTip>(level.transform.Find("House").gameObject);
+        siteTip.toolTipPrefab = ToolTipWindowPrefab(ToolTipWindow.ToolTipType.NEED);
+        siteTip.toolTipTitleKey = "tooltip_house";
         ToolTipTitle title = Add<ToolTipTitle>(level.transform.Find("Shack").gameObject);
         title.toolTipPrefab = Prefab("ToolTipWindowTitle", go => Add<ToolTipWindowTitle>(go).titleLabel = Label(go, "Title", "")).GetComponent<ToolTipWindowTitle>();
         title.titleKey = "tooltip_shack";
@@ -360,6 +364,20 @@ public static partial class Scenes {
         GameObject tree = Obj("Tree", level);
         Source(tree, v[3], RESOURCE_TYPE.LUMBERABLE_ITEM, WORKER_ACTION_TYPE.LUMBER_EASY, Res(), Res(wood: 5));
         Visages(tree, "Standing", "Stump").additiveVisageInsteadOfSwap = false;
+
+        ResourceSpawnPoint berries = Add<ResourceSpawnPoint>(Obj("BerryBush", level));
+        berries.transform.position = v[3].transform.position;
+        berries.vertex = v[3];
+        berries.resourcePoolName = "IngameMisc";
+        berries.resourcePrefab = Prefab("Berries", go => Source(go, null, RESOURCE_TYPE.COLLECTABLE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5))).transform;
+        berries.unripeResourcePrefab = Prefab("UnripeBerries", go => {
+            FastHarvestAnimationSpeeder speeder = Add<FastHarvestAnimationSpeeder>(go);
+            speeder.anim = Add<Animation>(go);
+            speeder.anim.clip = Clip("grow");
+        }).transform;
+        berries.spawnOnce = false;
+        berries.timeToSpawn = 20f;
+        berries.fastHarvestSpellEffect = true;
 
         BanditSpawner spawner = Add<BanditSpawner>(Obj("BanditSpawner", level));
         spawner.vertex = v[4];

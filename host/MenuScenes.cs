@@ -156,9 +156,18 @@ public static partial class Scenes {
             Button(content, "Cancel", page.gameObject, "NewPlayerCancelTapped");
         });
         manager.cinematicsContent = Page<BookContent_Cinematics>(book, "Cinematics", manager, (page, content) => {
-            SAS_Wait story = Add<SAS_Wait>(Obj("Story", content));
-            story.time = 3f;
-            page.action = story;
+            // the story: a page, the book turned on by one more page, another page
+            GameObject story = Obj("Story", content);
+            SAS_Wait first = Add<SAS_Wait>(story);
+            first.time = 1.5f;
+            SAS_FlipBook turn = Add<SAS_FlipBook>(story);
+            turn.bookFlip = manager.bookFlip;
+            turn.flipPosition = 80f;
+            SAS_Wait second = Add<SAS_Wait>(story);
+            second.time = 1f;
+            SAS_Queue queue = Add<SAS_Queue>(story);
+            queue.queue = new Abstract_SAS_ScriptAction[] { first, turn, second };
+            page.action = queue;
             page.skipButton = Button(page.gameObject, "Skip", page.gameObject, "Skip").gameObject;
         });
         manager.cinematicsEndContent = Page<BookContent_CinematicsEnd>(book, "CinematicsEnd", manager, (page, content) => {});

@@ -23,6 +23,7 @@ public abstract class DurativeSpell : AbstractSpell {
     public override void CancelSpell() {
         if (timer.Active) {
             SpellDurationEnds();
+            timer.Active = false;
         }
     }
     
