@@ -49,6 +49,8 @@ public static partial class Scenes {
             entangle.oneShots = new[] { Add<ParticleEmitter>(Obj("Burst", go)) };
             entangle.permanents = new[] { Add<ParticleEmitter>(Obj("Leaves", go)) };
         }).transform;
+        objects.prefabManager.tutorialArrow = Prefab("TutorialArrow", go => Sprite(go, "arrow")).transform;
+        objects.prefabManager.tutorialArrowGUI = Prefab("TutorialArrowGUI", go => Sprite(go, "arrowGui")).transform;
         objects.levelControl = Add<LevelControl>(master);
         objects.resources = Add<ResourceManager>(master);
         objects.workers = Add<WorkerManager>(master);
@@ -184,8 +186,12 @@ public static partial class Scenes {
     /// One small level holding each kind of task: berries that grow again, a tree, a rock to mine out,
     /// building sites, a tower several workers build, a boulder only the troll removes, a nugget behind it.
     private static void Lvl1() {
+        LevelOne("lvl1");
+    }
+
+    private static GameObject LevelOne(string name) {
         GameObject level, goals;
-        GraphVertex[] v = Level("lvl1", 12, out level, out goals);
+        GraphVertex[] v = Level(name, 12, out level, out goals);
 
         ResourceSpawnPoint berries = Add<ResourceSpawnPoint>(Obj("BerryBush", level));
         berries.transform.position = v[2].transform.position;
@@ -283,6 +289,7 @@ public static partial class Scenes {
         pauser.anim.clip = new AnimationClip { name = "turn", length = 4f };
         pauser.anim.wrapMode = WrapMode.Loop;
         pauser.anim.Play();
+        return level;
     }
 
     private static GameObject dialogBoard;
@@ -328,6 +335,11 @@ public static partial class Scenes {
         taps.layerNames = new[] { "Ground" };
         Source(Obj("Bush", level), v[4], RESOURCE_TYPE.COLLECTABLE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5));
         Goal<ConditionHaveResources>(goals, "lvl1_goal_food").conditionCount = 20;
+        // a first look around, the worker held still for a second
+        GameObject look = Step(level, "LookAround", typeof(DisableWorkerTapControllerTutorial), typeof(TimedFinishCondition));
+        Part<DisableWorkerTapControllerTutorial>(look).workerTapController = taps;
+        Part<TimedFinishCondition>(look).time = 1f;
+        Add<TapToPlayTutorialTrigger>(level).firstTutorial = look;
     }
 
     /// A bonus level: workers never come back idle.
@@ -343,8 +355,12 @@ public static partial class Scenes {
     /// Bandits and spells: a bandit spawner, an evil land with its guardian, a barricaded worker behind
     /// rubble only the troll clears, a corrupted farm to heal, and a spell-casting source for each spell.
     private static void Lvl4() {
+        LevelFour("lvl4");
+    }
+
+    private static GameObject LevelFour(string name) {
         GameObject level, goals;
-        GraphVertex[] v = Level("lvl4", 8, out level, out goals);
+        GraphVertex[] v = Level(name, 8, out level, out goals);
         Shack shack = level.GetComponentInChildren<Shack>();
         shack.InitMana = 20;
         shack.InitTrolls = 2;
@@ -404,6 +420,7 @@ public static partial class Scenes {
         Goal<ConditionPurgeEvilLands>(goals, "lvl4_goal_evilLand").conditionCount = 1;
         Goal<ConditionRescueWorkers>(goals, "lvl4_goal_rescue").conditionCount = 1;
         Goal<ConditionPurgeCorruptedFarms>(goals, "lvl4_goal_farm").conditionCount = 1;
+        return level;
     }
 
     private static string ToEnumName(string name) {
@@ -413,6 +430,7 @@ public static partial class Scenes {
     /// A bandit: it walks the graph on its own; its "Target" child is the task a troll takes to fight it.
     private static GameObject BanditPrefab(string name, Type behaviour) {
         return Prefab(name, go => {
+            go.tag = "Bandit";
             GameObject model = Obj("Model", go);
             go.AddComponent(behaviour);
             Bandit bandit = Add<Bandit>(go);
@@ -556,6 +574,7 @@ public static partial class Scenes {
         timesUp.failLabel = Label(timesUp.gameObject, "Fail", "Time's up!").gameObject;
         timesUp.failLabel.SetActive(false);
         Summary(gui);
+        LevelCheats(gui);
     }
 
     private static void Summary(GameObject gui) {

@@ -45,11 +45,12 @@ public static partial class Scenes {
         Add<TBTap>(salon);
         Add<SalonBuilding>(salon);
 
-        UIButton play = Button(map, "Play", null, "ShowAds");
+        UIButton play = Button<UIImageButton>(map, "Play", null, "ShowAds");
         Add<ShowUnityAdButton>(play.gameObject).MapManager = manager;
         Add<SAS_Trigger_NGUI_Button>(Obj("ToMM", map)).onClickAction = Add<SAS_LoadMMScene>(Obj("LoadMM", map));
         Add<SAS_Trigger_NGUI_Button>(Obj("ToBook", map)).onClickAction = Add<SAS_LoadBookScene>(Obj("LoadBook", map));
         Add<FpsController>(Obj("Fps", map));
+        MapTutorialAndCheats(map);
     }
 
     /// The salon of outfits.

@@ -20,6 +20,8 @@ public static partial class Scenes {
         { "lvl2", Lvl2 },
         { "lvl3", Lvl3 },
         { "lvl4", Lvl4 },
+        { "lvl5", Lvl5 },
+        { "lvl6", Lvl6 },
         { "guiScene", GuiScene },
         { "Outro", () => Obj("Outro") },
     };

@@ -179,7 +179,7 @@ public class LevelTests {
     public void InAThirdPersonLevelATapOnTheGroundWalksTheWorkerAndATapOnItTurnsIt() {
         StartLevel("lvl2");
         Worker hero = PlayerInput.Find("Hero").GetComponent<Worker>();
-        TestGame.Run("tap Spot0", "wait 2");
+        TestGame.Run("wait 1", "tap Spot0", "wait 2");
         Assert.Equal(At("V0"), hero.transform.position);
         float facing = hero.transform.eulerAngles.y;
         TestGame.Run("tap Hero", "wait 1");

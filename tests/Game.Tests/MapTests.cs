@@ -71,14 +71,14 @@ public class MapTests {
     [Fact]
     public void ThePlayButtonShowsAnAdPastLevelFiveUnlessAdsWereRemoved() {
         StartMap(LEVEL_STAR.GOLD, LEVEL_STAR.GOLD, LEVEL_STAR.GOLD, LEVEL_STAR.GOLD, LEVEL_STAR.GOLD);
-        string log = TestGame.Run("click Play", "wait 1");
+        string log = TestGame.Run("wait 2", "click Play", "wait 1");
         Assert.Contains("Advertisement: nothing shown", log);
         Assert.Equal("lvl6", MapLoadingLevelInfo.Instance.LevelToLoad);
         Assert.Equal("LoadingLevel", Application.loadedLevelName);
 
         StartMap(LEVEL_STAR.GOLD, LEVEL_STAR.GOLD, LEVEL_STAR.GOLD, LEVEL_STAR.GOLD, LEVEL_STAR.GOLD);
         PlayerPrefs.SetInt("AdsRemoved", 1);
-        log = TestGame.Run("click Play", "wait 1");
+        log = TestGame.Run("wait 2", "click Play", "wait 1");
         Assert.DoesNotContain("Advertisement", log);
         Assert.Equal("LoadingLevel", Application.loadedLevelName);
     }

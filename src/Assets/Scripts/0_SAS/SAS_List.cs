@@ -31,7 +31,6 @@ public class SAS_List : Abstract_SAS_ScriptAction
 	protected override void OnStop ()
 	{
 		foreach(Abstract_SAS_ScriptAction action in actions){
-			action.OnDone -= ActionDone;
 			action.Stop ();
 		}
 	}
