@@ -398,6 +398,7 @@ public static partial class Scenes {
         BanditSpawner spawner = Add<BanditSpawner>(Obj("BanditSpawner", level));
         spawner.vertex = v[4];
         spawner.banditPrefab = BanditPrefab("Bandit", typeof(BanditBehaviorCommonFlee));
+        spawner.banditPrefab.tag = "Bandit"; // the tutorials' bandit: a spawned one, not the guardian
         spawner.initialDelay = 3f;
         spawner.frequency = 20f;
         spawner.numberOfBandits = 2;
@@ -430,7 +431,6 @@ public static partial class Scenes {
     /// A bandit: it walks the graph on its own; its "Target" child is the task a troll takes to fight it.
     private static GameObject BanditPrefab(string name, Type behaviour) {
         return Prefab(name, go => {
-            go.tag = "Bandit";
             GameObject model = Obj("Model", go);
             go.AddComponent(behaviour);
             Bandit bandit = Add<Bandit>(go);

@@ -126,12 +126,13 @@ namespace UnityEngine {
 
         /// Closes the game: every object is destroyed (OnDisable, OnDestroy), nothing is left pending.
         public static void Shutdown() {
-            foreach (GameObject root in Roots) DestroyNow(root);
+            foreach (GameObject root in Roots.Reverse()) DestroyNow(root);
             toDestroy.Clear();
             invocations.Clear();
             loads.Clear();
             loaded.Clear();
             QuitRequested = false;
+            Random.Restart();
         }
 
         /// One frame of the player's loop, FrameTime seconds of real time.

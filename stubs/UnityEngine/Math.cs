@@ -210,7 +210,10 @@ namespace UnityEngine {
 
     /// A seeded generator, so that a run is repeatable.
     public static class Random {
-        private static readonly System.Random generator = new System.Random(1);
+        private static System.Random generator = new System.Random(1);
+
+        /// A new run of the game starts the same sequence again.
+        internal static void Restart() { generator = new System.Random(1); }
 
         public static float value { get { return (float) generator.NextDouble(); } }
         public static float Range(float min, float max) { return min + (max - min) * value; }

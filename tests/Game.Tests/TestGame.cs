@@ -15,7 +15,11 @@ public static class TestGame {
     /// Starts again with the data a previous run left in dataDir (a second run of the game).
     public static void Start(string scene, string dataDir) {
         Engine.Shutdown();
+        // what a new process starts without: the spawned-once flag, and gesture handlers left by destroyed objects
         typeof(ImmortalSpawner).GetField("immortalsSpawned", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        foreach (FieldInfo f in typeof(FingerGestures).GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static)) {
+            if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(null, null);
+        }
         DataDir = dataDir;
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Program.Start(scene);
