@@ -33,8 +33,8 @@ public static partial class Scenes {
         Add<ContentLoader>(master);
         ObjectManager objects = Add<ObjectManager>(master);
         objects.prefabManager = Add<PrefabManager>(master);
-        objects.prefabManager.worker = WorkerPrefab("Worker", typeof(WorkerBehaviorCommon), typeof(GremlinWalkAnimator));
-        objects.prefabManager.troll = WorkerPrefab("Troll", typeof(WorkerBehaviorCommon));
+        objects.prefabManager.worker = WorkerPrefab("Worker", typeof(WorkerBehaviorCommon), typeof(GremlinWalkAnimator), typeof(SalonGremlinOutfit));
+        objects.prefabManager.troll = WorkerPrefab("Troll", typeof(WorkerBehaviorCommon), typeof(SalonTrollOutfit));
         objects.prefabManager.cancelWorkerGadget = Prefab("CancelWorkerGadget", g => { Add<BoxCollider>(g); Add<CancelWorkerGadget>(g); }).transform;
         objects.prefabManager.timeStolenPuff = Transient("TimeStolenPuff", "IngameMisc", 2f, go => Add<TimeStolenDescriptionLabel>(Label(go, "Amount", "").gameObject));
         objects.prefabManager.deadBanditMushroom = Transient("DeadBanditMushroom", "IngameMisc", 3f, go => {});
@@ -107,14 +107,19 @@ public static partial class Scenes {
             animator.workerAnim = animation;
             Add<WorkerSpeedAnimationSpeeder>(go).workerAnimator = animator;
             Add<BoxCollider>(go).isTrigger = true;
-            foreach (Component c in new Component[] { animator, go.GetComponent<GremlinWalkAnimator>() }) {
-                foreach (FieldInfo f in c == null ? new FieldInfo[0] : c.GetType().GetFields()) {
-                    if (f.FieldType == typeof(AnimationClip)) f.SetValue(c, Clip(f.Name.Replace("Clip", "")));
-                }
-            }
+            Clips(animator);
+            Clips(go.GetComponent<GremlinWalkAnimator>());
             WorkingOutfit outfit = go.GetComponent<WorkingOutfit>();
             foreach (string part in new[] { "bag", "food", "wood", "gold", "mana" }) Set(outfit, part, Obj(part, model));
+            Outfit((Component) go.GetComponent<SalonGremlinOutfit>() ?? go.GetComponent<SalonTrollOutfit>(), model);
         }).transform;
+    }
+
+    /// Each animation clip field of an animator: a clip named after it ("walkClip_B": "walk_B").
+    private static void Clips(Component animator) {
+        foreach (FieldInfo f in animator == null ? new FieldInfo[0] : animator.GetType().GetFields()) {
+            if (f.FieldType == typeof(AnimationClip)) f.SetValue(animator, Clip(f.Name.Replace("Clip", "")));
+        }
     }
 
     /// The parameters of each kind of resource and of each worker action.

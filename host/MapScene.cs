@@ -6,7 +6,8 @@ public static partial class Scenes {
     public const int MapLevelCount = 44;
 
     private static void Map() {
-        Add<MapLoadingLevelInfo>(Obj("MapLoadingLevelInfo"));
+        // kept from the first visit (DontDestroyOnLoad), as when it sits in a scene loaded once
+        if (MapLoadingLevelInfo.Instance == null) Add<MapLoadingLevelInfo>(Obj("MapLoadingLevelInfo"));
         GameObject map = Obj("Map");
         MapManager manager = Add<MapManager>(map);
         manager.mapLevelArrow = Obj("Arrow", map);
@@ -51,10 +52,5 @@ public static partial class Scenes {
         Add<SAS_Trigger_NGUI_Button>(Obj("ToBook", map)).onClickAction = Add<SAS_LoadBookScene>(Obj("LoadBook", map));
         Add<FpsController>(Obj("Fps", map));
         MapTutorialAndCheats(map);
-    }
-
-    /// The salon of outfits.
-    private static void Salon() {
-        Obj("Salon");
     }
 }

@@ -59,13 +59,14 @@ public static partial class Scenes {
 
     /// A prefab: an asset, not in the scene, copied by Instantiate and the pools.
     public static GameObject Prefab(string name, Action<GameObject> build) {
+        bool asset = Engine.AssetMode;
         Engine.AssetMode = true;
         try {
             GameObject go = new GameObject(name);
             build(go);
             return go;
         } finally {
-            Engine.AssetMode = false;
+            Engine.AssetMode = asset;
         }
     }
 

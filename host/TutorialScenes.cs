@@ -136,6 +136,20 @@ public static partial class Scenes {
         Add<MapTutorialTrigger>(tut);
         Add<MapNewGearTrigger>(tut);
         Add<MapUnrewardedGearTrigger>(tut);
+        // new gear: a badge on the salon; gear not announced yet: a label for a while
+        GlobalMapTrigger newGear = Add<GlobalMapTrigger>(Obj("OnNewGear", tut));
+        newGear.globalTriggerType = GLOBAL_MAP_TRIGGER_TYPE.NEW_GEAR_AVAILABLE;
+        SAS_EnableObject badge = Action<SAS_EnableObject>(newGear.gameObject, "Badge");
+        badge.objectToEnable = Sprite(Obj("NewGear", map.transform.Find("Salon").gameObject), "badgeNew");
+        badge.objectToEnable.SetActive(false);
+        newGear.action = badge;
+        GlobalMapTrigger reward = Add<GlobalMapTrigger>(Obj("OnGearToReward", tut));
+        reward.globalTriggerType = GLOBAL_MAP_TRIGGER_TYPE.GEAR_TO_REWARD;
+        SAS_EnableObjectForLimitedTime announce = Action<SAS_EnableObjectForLimitedTime>(reward.gameObject, "Announce");
+        announce.objectToEnable = Label(tut, "GearUnlocked", "New gear unlocked!").gameObject;
+        announce.objectToEnable.SetActive(false);
+        announce.duration = 3f;
+        reward.action = announce;
         GlobalMapTrigger start = Add<GlobalMapTrigger>(tut);
         start.globalTriggerType = GLOBAL_MAP_TRIGGER_TYPE.MAP_TUTORIAL_STARTED;
         SAS_Queue show = Action<SAS_Queue>(tut, "ShowSalon");

@@ -75,9 +75,9 @@ public class Player : MonoBehaviour
 				obj.AddComponent<DontDestroyOnLoad>();
 				obj.AddComponent<StoreInformation>();
 
+				PlayerManager.Instance.Player = pl;
 				pl.MakeNewPlayer("Dummy", "manual", true);
 				
-				PlayerManager.Instance.Player = pl;
 			}
 			return PlayerManager.Instance.Player;
 		}
@@ -333,7 +333,6 @@ public class Player : MonoBehaviour
 		Trait = trait;
 		Relaxed = relaxed;
 		SpeedIndex = 1;
-		StarMoney = 0;
 
 		CinematicsSeen = false;
 		SalonTutorialSeen = false;
@@ -364,5 +363,6 @@ public class Player : MonoBehaviour
 		RewardedGear.SetGearRewarded(defGremlinRun, true);
 		RewardedGear.SetGearRewarded(defTrollWeapon, true);
 		RewardedGear.SetGearRewarded(defTrollSkin, true);
+		StarMoney = 0;
 	}
 }

@@ -36,6 +36,8 @@ public class MapUnrewardedGearTrigger : MonoBehaviour
             NotificationCenter.DefaultCenter.PostNotification(
                 NotificationCenter.Notification.Create(
                     gameObject, "GearToRewardOnMap"));
+            SalonGearUnlocks.SetAllGearsToRewardAsRewarded(Player.Instance);
+            PlayerManager.Instance.SaveCurrentPlayer();
         }
     }
 }

@@ -21,6 +21,7 @@ public class SalonTutorialTrigger : MonoBehaviour {
 		yield return new WaitForSeconds(delay);
 		// unpause clock
 		Services.Clock.Pause = false;
+		Player.Instance.SalonTutorialSeen = true;
 		firstTutorial.SetActive(true);
 		firstTutorial.SendMessage("OnShow", SendMessageOptions.DontRequireReceiver);
 	}
