@@ -157,7 +157,10 @@ public static partial class Scenes {
         Add<WorkerMasterCameraController>(camera);
         Add<LevelLight>(Obj("Light", level));
 
+        Add<TerrainPositioner>(Obj("Terrain", level)).position = new Vector3(0f, -1f, 0f);
+        Add<SceneChecker_Level>(level);
         Graph graph = Add<Graph>(Obj("Graph", level));
+        Add<GraphVertexReparenter>(graph.gameObject);
         GraphVertex[] v = new GraphVertex[vertices];
         for (int i = 0; i < v.Length; i++) {
             GameObject vertex = Obj("V" + i, graph.gameObject);
@@ -205,6 +208,7 @@ public static partial class Scenes {
         berries.resourcePrefab = Prefab("Berries", go => Source(go, null, RESOURCE_TYPE.COLLECTABLE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5))).transform;
         berries.spawnOnce = false;
         berries.timeToSpawn = 5f;
+        Add<Atmospherics>(Obj("Weather", level)).atmosphericsPrefab = Add<ParticleSystem>(Prefab("RainClouds", go => {}));
 
         GameObject tree = Obj("Tree", level);
         Source(tree, v[3], RESOURCE_TYPE.LUMBERABLE_ITEM, WORKER_ACTION_TYPE.LUMBER_EASY, Res(), Res(wood: 5));
@@ -625,5 +629,12 @@ public static partial class Scenes {
 
     private static void Transition(PlayMakerFSM fsm, string from, string eventName, string to) {
         fsm.Fsm.transitions.Add(new FsmTransition { from = from, eventName = eventName, to = to });
+    }
+
+    /// After the last level: the end; the survey build's manager closes the game after a while.
+    private static void Outro() {
+        GameObject outro = Obj("Outro");
+        Label(outro, "TheEnd", "The end. Thank you for playing!");
+        Add<SurveyManager>(outro).timeBeforeQuit = 10f;
     }
 }

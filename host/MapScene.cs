@@ -45,12 +45,22 @@ public static partial class Scenes {
         manager.salonBuildingCollider = Add<BoxCollider>(salon);
         Add<TBTap>(salon);
         Add<SalonBuilding>(salon);
+        Add<Snapper>(salon);
 
         UIButton play = Button<UIImageButton>(map, "Play", null, "ShowAds");
         Add<ShowUnityAdButton>(play.gameObject).MapManager = manager;
         Add<SAS_Trigger_NGUI_Button>(Obj("ToMM", map)).onClickAction = Add<SAS_LoadMMScene>(Obj("LoadMM", map));
         Add<SAS_Trigger_NGUI_Button>(Obj("ToBook", map)).onClickAction = Add<SAS_LoadBookScene>(Obj("LoadBook", map));
-        Add<FpsController>(Obj("Fps", map));
+        GameObject fps = Obj("Fps", map);
+        Add<FpsController>(fps);
+        GlobalMapTrigger lowFps = Add<GlobalMapTrigger>(fps);
+        lowFps.globalTriggerType = GLOBAL_MAP_TRIGGER_TYPE.LOW_FPS;
+        SAS_EnableObject tip = Action<SAS_EnableObject>(fps, "Tip");
+        tip.objectToEnable = Label(fps, "LowFpsTip", "The game runs slowly: lower the quality in the options.").gameObject;
+        tip.objectToEnable.SetActive(false);
+        lowFps.action = tip;
+        Add<iAd_Manager>(Obj("iAd", map));
+        Add<SceneChecker_Map>(map);
         MapTutorialAndCheats(map);
     }
 }

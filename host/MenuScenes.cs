@@ -29,6 +29,9 @@ public static partial class Scenes {
             Sound("forrest", 8f), Sound("fireworks", 3f), Sound("woohoo", 1.5f), Sound("GoalDone", 1f),
             Sound("GoalBroken", 1f), Sound("TutorialTableShown", 1f), Sound("beatenSplash", 2f), Sound("yes", 0.5f), Sound("rain", 6f), Sound("chop", 1f),
         };
+        GameObject killer = Obj("ApplicationKiller", root);
+        Add<GUIText>(killer);
+        Add<ApplicationKiller>(killer).expectedErrors = new string[0];
         GameObject despawner = Obj("PoolDespawner", root);
         Add<PoolDespawner>(despawner);
         foreach (string pool in new[] { "Workers", "Particles", "IngameMisc", "GuiPool" }) {
@@ -50,6 +53,24 @@ public static partial class Scenes {
         manager.preMovieDelay = 1f;
         manager.movieRenderer = Add<MeshRenderer>(Obj("Movie", intro));
         manager.audio = Add<AudioSource>(intro);
+        Button(intro, "Skip", intro, "Skip");
+        Add<CodeBreaker>(intro);
+    }
+
+    /// An intro of splash screens, read from the data folder and shown in turn; when they are done
+    /// (or skipped, or at the latest after 30 s) the intro goes on to "LoadingMM".
+    private static void Splash() {
+        GameObject splash = Obj("Splash");
+        Add<IntroManager>(splash).preMovieDelay = 30f;
+        Button(splash, "Skip", splash, "Skip");
+        Add<GUITexture>(splash);
+        ScreenFader fader = Add<ScreenFader>(splash);
+        fader.fadeCurve = new AnimationCurve { keys = new[] { new Keyframe(0f, 1f), new Keyframe(0.3f, 0f), new Keyframe(1f, 0f) } };
+        SplashDisplayer displayer = Add<SplashDisplayer>(splash);
+        displayer.meshRenderer = Add<MeshRenderer>(Obj("Screen", splash));
+        displayer.doneTarget = splash;
+        displayer.doneTargetMethod = "Skip";
+        Add<SplashLoader>(splash);
     }
 
     private static void LoadingMM() {

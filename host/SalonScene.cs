@@ -13,7 +13,7 @@ public static partial class Scenes {
         foreach (FieldInfo f in outfit.GetType().GetFields()) {
             string name = char.ToUpper(f.Name[0]) + f.Name.Substring(1);
             if (name.EndsWith("AttachmentPoint")) f.SetValue(outfit, Obj(name.Replace("AttachmentPoint", ""), model).transform);
-            else if (f.FieldType == typeof(Transform)) f.SetValue(outfit, Prefab(wearer + name.Replace("Prefab", ""), go => {}).transform);
+            else if (f.FieldType == typeof(Transform)) f.SetValue(outfit, Prefab(wearer + name.Replace("Prefab", ""), go => Add<SpawnedObject>(go).poolName = "Workers").transform);
             else if (f.FieldType == typeof(Material)) f.SetValue(outfit, new Material { name = wearer + name });
             else if (f.FieldType == typeof(SkinnedMeshRenderer)) f.SetValue(outfit, Add<SkinnedMeshRenderer>(model));
         }

@@ -6,6 +6,7 @@ using UnityEngine;
 
 public static partial class Scenes {
     private static readonly Dictionary<string, Action> builders = new Dictionary<string, Action> {
+        { "Splash", Splash },
         { "Intro", Intro },
         { "LoadingMM", LoadingMM },
         { "Book", Book },
@@ -23,7 +24,7 @@ public static partial class Scenes {
         { "lvl5", Lvl5 },
         { "lvl6", Lvl6 },
         { "guiScene", GuiScene },
-        { "Outro", () => Obj("Outro") },
+        { "Outro", Outro },
     };
 
     /// A level is started as the map starts it: the level to load is noted, then "LoadingLevel" loads.

@@ -14,7 +14,8 @@ namespace UnityEngine {
         public static Func<string, Action> SceneBuilder;
         /// While true, new GameObjects are assets (prefabs): not in the scene, never awoken.
         public static bool AssetMode;
-        public const float FrameTime = 1f / 30f;
+        /// The real time a frame takes: 30 frames a second, unless the machine is slower.
+        public static float FrameTime = 1f / 30f;
 
         private static int deferDepth;
         private static readonly List<Component> deferred = new List<Component>();

@@ -152,11 +152,12 @@ namespace UnityEngine {
     /// Reads a local file (file:// URL or path) at once.
     public class WWW {
         public readonly byte[] bytes;
+        private readonly string path;
         public bool isDone { get { return true; } }
-        public Texture2D texture { get { return new Texture2D(); } }
+        public Texture2D texture { get { return new Texture2D { name = Path.GetFileName(path) }; } }
 
         public WWW(string url) {
-            string path = url.StartsWith("file://") ? url.Substring(7) : url;
+            path = url.StartsWith("file://") ? url.Substring(7) : url;
             bytes = File.Exists(path) ? File.ReadAllBytes(path) : new byte[0];
         }
     }

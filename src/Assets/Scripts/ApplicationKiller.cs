@@ -39,6 +39,10 @@ public class ApplicationKiller : MonoBehaviour {
 	}
 
 	private void ProcessLog(string logString, string stackTrace) {
+		if (IsUnexpectedError(logString, stackTrace)) {
+			CreateErrorCam();
+			StartCoroutine(KillApp(killAppDelay, logString));
+		}
 	}
 
 	private bool IsUnexpectedError(string logString, string stackTrace) {
