@@ -516,10 +516,6 @@ public static partial class Scenes {
         return source;
     }
 
-    private static Transform SourcePrefab(string name, RESOURCE_TYPE type, WORKER_ACTION_TYPE action, int[] cost, int[] reward) {
-        return Prefab(name, go => Source(go, null, type, action, cost, reward)).transform;
-    }
-
     /// The level's GUI: resources, clock, goals, hint, menu, speed, tap-to-play, time's up, the summary.
     private static void GuiScene() {
         GameObject gui = Obj("GUI");

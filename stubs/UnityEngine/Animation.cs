@@ -90,7 +90,6 @@ namespace UnityEngine {
         public void SetFloat(int id, float value) { floats[id] = value; }
         public float GetFloat(int id) { return floats.TryGetValue(id, out float v) ? v : 0f; }
         public void SetBool(int id, bool value) { bools[id] = value; }
-        public bool GetBool(int id) { return bools.TryGetValue(id, out bool v) && v; }
         public void SetTrigger(int id) { bools[id] = true; }
     }
 

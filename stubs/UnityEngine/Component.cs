@@ -76,20 +76,12 @@ namespace UnityEngine {
             return StartCoroutine((IEnumerator) Messages.Find(GetType(), methodName).Invoke(this, null));
         }
 
-        public void StopCoroutine(string methodName) {
-            foreach (Coroutine co in coroutines.Where(c => c.MethodName == methodName).ToList()) co.Stop();
-        }
-
         public void StopAllCoroutines() {
             foreach (Coroutine co in coroutines.ToList()) co.Stop();
         }
 
         public void Invoke(string methodName, float time) {
-            Engine.Schedule(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate) {
-            Engine.Schedule(this, methodName, time, repeatRate);
+            Engine.Schedule(this, methodName, time);
         }
 
         public void CancelInvoke() {
@@ -102,10 +94,6 @@ namespace UnityEngine {
 
         public bool IsInvoking(string methodName) {
             return Engine.IsInvoking(this, methodName);
-        }
-
-        public static void print(object message) {
-            Debug.Log(message);
         }
     }
 

@@ -25,7 +25,7 @@ namespace UnityEngine {
         private static readonly List<string> loaded = new List<string>();
 
         private class Invocation {
-            public MonoBehaviour target; public string method; public float at; public float repeat;
+            public MonoBehaviour target; public string method; public float at;
         }
 
         public static bool QuitRequested { get; internal set; }
@@ -80,8 +80,8 @@ namespace UnityEngine {
             toDestroy.Add((obj, Time.time + delay));
         }
 
-        internal static void Schedule(MonoBehaviour target, string method, float time, float repeat) {
-            invocations.Add(new Invocation { target = target, method = method, at = Time.time + time, repeat = repeat });
+        internal static void Schedule(MonoBehaviour target, string method, float time) {
+            invocations.Add(new Invocation { target = target, method = method, at = Time.time + time });
         }
 
         internal static void CancelInvoke(MonoBehaviour target, string method) {
@@ -154,7 +154,7 @@ namespace UnityEngine {
                 if (b.started && b.isEnabled && Object.Alive(b) && b.owner.activeInHierarchy) Messages.Call(b, "Update", null, false);
             }
             foreach (Invocation inv in invocations.Where(i => i.at <= Time.time).ToList()) {
-                if (inv.repeat > 0f) inv.at += inv.repeat; else invocations.Remove(inv);
+                invocations.Remove(inv);
                 if (Object.Alive(inv.target) && inv.target.owner.activeInHierarchy) Messages.Call(inv.target, inv.method, null, false);
             }
             Triggers();
@@ -252,13 +252,6 @@ namespace UnityEngine {
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) {
             this.owner = owner;
             this.routine = routine;
-        }
-
-        internal string MethodName {
-            get {
-                string n = routine.GetType().Name;
-                return n.StartsWith("<") ? n.Substring(1, n.IndexOf('>') - 1) : n;
-            }
         }
 
         internal void Stop() {

@@ -46,10 +46,6 @@ namespace UnityEngine {
             return base.GetHashCode();
         }
 
-        public int GetInstanceID() {
-            return base.GetHashCode();
-        }
-
         public static Object Instantiate(Object original) {
             return Cloner.Instantiate(original, null, null);
         }

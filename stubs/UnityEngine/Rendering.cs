@@ -16,7 +16,6 @@ namespace UnityEngine {
     public class Renderer : Component {
         public bool enabled = true;
         public Material material = new Material();
-        public Material sharedMaterial;
         public Material[] materials = new Material[0];
     }
 

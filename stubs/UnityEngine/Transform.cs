@@ -51,10 +51,6 @@ namespace UnityEngine {
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 localEulerAngles {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
 
         public Vector3 lossyScale {
             get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
@@ -74,7 +70,6 @@ namespace UnityEngine {
             return new Vector3(s.x == 0f ? 0f : local.x / s.x, s.y == 0f ? 0f : local.y / s.y, s.z == 0f ? 0f : local.z / s.z);
         }
 
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
         public void Translate(Vector3 translation) {
             position += rotation * translation;

@@ -1,8 +1,3 @@
+// Implemented by ResourceServiceNull; nothing in the game calls the resource service.
 public interface IResourceService {
-
-    bool RequirementsMet(LevelControl.ILevelControlRequestSource source);
-
-    void ApplyRequirements(LevelControl.ILevelControlRequestSource source);
-
-    void ApplyReward(LevelControl.ILevelControlRequestSource source);
 }
