@@ -31,6 +31,7 @@ public static partial class Scenes {
         }).transform;
         service.taskQueuedIconPrefab = Prefab("TaskQueuedIcon", go => Sprite(go, "taskQueued")).transform;
         service.fightTaskQueuedIconPrefab = Prefab("FightTaskQueuedIcon", go => Sprite(go, "fightQueued")).transform;
+        service.taskRejectedIconPrefab = Prefab("TaskRejectedIcon", go => Add<TaskRejectedIcon>(Sprite(go, "taskRejected"))).transform;
         Add<GraphServiceStandard>(gui).pathMarkerPrefab = Prefab("PathMarker", go => Sprite(go, "pathDot")).transform;
         return service;
     }

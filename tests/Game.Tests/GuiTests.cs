@@ -21,6 +21,8 @@ public class GuiTests {
         Assert.Contains("Income  [label \"\"", screen);
 
         ObjectManager.Resources.Food = 0;
+        Assert.Contains("TaskRejectedIcon  [sprite taskRejected]", TestGame.Run("tap Rock", "wait 0.1", "show"));
+        Assert.DoesNotContain("TaskRejectedIcon  [sprite", TestGame.Run("wait 1", "show"));
         screen = TestGame.Run("tap Tree", "hover Tree", "wait 0.1", "show");
         Assert.DoesNotContain("Title  [label", screen);
         Assert.DoesNotContain("SelectionRing", screen);

@@ -52,6 +52,7 @@ public class LevelControl : MonoBehaviour {
 	// a tapped request: taken when acceptable, its requirements paid and a worker sent or queued
 	public bool HandleRequest(ILevelControlRequestSource source) {
 		if (!IsRequestAcceptable(source)) {
+			Services.GUI.ShowTaskRejectedIcon(source.GameObject.transform);
 			return false;
 		}
 		ObjectManager.Resources.ApplyRequirements(source);

@@ -60,5 +60,7 @@ public class GUIServiceNull : IGUIService {
 
     public void HideTaskQueuedIcon(Transform icon) {}
 
+    public void ShowTaskRejectedIcon(Transform target) {}
+
     public void HideTaskRejectedIcon(Transform icon) {}
 }

@@ -11,6 +11,7 @@ public class GUIServiceStandard : MonoBehaviour, IGUIService {
     public Transform workIconPrefab;
     public Transform taskQueuedIconPrefab;
     public Transform fightTaskQueuedIconPrefab;
+    public Transform taskRejectedIconPrefab;
     public string acceptableRingSpriteName = "ringAcceptable";
     public string unacceptableRingSpriteName = "ringUnacceptable";
     public string[] resourceIconNames = { "MeatIcon", "WoodIcon", "GoldIcon", "ManaIcon" };
@@ -152,6 +153,11 @@ public class GUIServiceStandard : MonoBehaviour, IGUIService {
 
     public void HideTaskQueuedIcon(Transform icon) {
         Hide(icon);
+    }
+
+    // it hides itself after a while (TaskRejectedIcon)
+    public void ShowTaskRejectedIcon(Transform target) {
+        ShowOver(taskRejectedIconPrefab, target, Vector2.zero);
     }
 
     public void HideTaskRejectedIcon(Transform icon) {

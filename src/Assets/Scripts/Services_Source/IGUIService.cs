@@ -38,5 +38,7 @@ public interface IGUIService {
 
     void HideTaskQueuedIcon(Transform icon);
 
+    void ShowTaskRejectedIcon(Transform target);
+
     void HideTaskRejectedIcon(Transform icon);
 }
