@@ -208,6 +208,7 @@ public static partial class Scenes {
         berries.resourcePrefab = Prefab("Berries", go => Source(go, null, RESOURCE_TYPE.COLLECTABLE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5))).transform;
         berries.spawnOnce = false;
         berries.timeToSpawn = 5f;
+        berries.fastHarvestSpellEffect = true;
         Add<Atmospherics>(Obj("Weather", level)).atmosphericsPrefab = Add<ParticleSystem>(Prefab("RainClouds", go => {}));
 
         GameObject tree = Obj("Tree", level);
@@ -258,6 +259,10 @@ public static partial class Scenes {
         v[10].Blocking = true;
         Source(Obj("Log", level), v[6], RESOURCE_TYPE.OBSTACLE, WORKER_ACTION_TYPE.REMOVE_EASY, Res(), Res(wood: 2)).WorkerType = WORKER_TYPE.TROLL;
         Add<GraphPathDisplayer>(Source(Obj("Nugget", level), v[11], RESOURCE_TYPE.ONE_TIME_COLLECTABLE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(gold: 10)).gameObject);
+        // a bandit after a minute of the clock, and the wizard's spells paid in mana
+        Spawner(level, v[9], 60f, 1);
+        SpellSources(level, v[1]);
+        level.GetComponentInChildren<Shack>().InitMana = 20;
 
         // tooltips on a long press, the hint's task seeker, fireworks when the goals are done
         ToolTip tip = Add<ToolTip>(rock);
@@ -373,14 +378,7 @@ public static partial class Scenes {
         Shack shack = level.GetComponentInChildren<Shack>();
         shack.InitMana = 20;
         shack.InitTrolls = 2;
-        string[] spells = { "CheaperRequirements", "FastHarvest", "MotherNatureAid", "TreeRejuvenation", "WorkerSpeed" };
-        for (int i = 0; i < spells.Length; i++) {
-            GameObject spell = Obj(spells[i] + "Spell", level);
-            LevelControlRequestSource source = Source(spell, v[1], RESOURCE_TYPE.SPELL_CASTING_ITEM, WORKER_ACTION_TYPE.SPELL_CAST_EASY, Res(mana: 5), null);
-            spell.GetComponent<SpellCastingRequestSource>().spellType = (SPELL_TYPE) Enum.Parse(typeof(SPELL_TYPE), ToEnumName(spells[i]));
-            source.WorkerType = WORKER_TYPE.WORKER;
-        }
-        Add<CastReadyParticlesRequestSource>(level.transform.Find("WorkerSpeedSpell").gameObject).particlesPrefab = Prefab("Sparkles", go => Add<ParticleSystem>(go).loop = true).transform;
+        SpellSources(level, v[1]);
 
         GameObject farm = Obj("CorruptedFarm", level);
         Source(farm, v[2], RESOURCE_TYPE.BUILDABLE_ITEM, WORKER_ACTION_TYPE.HEAL_EASY, Res(), null);
@@ -404,13 +402,7 @@ public static partial class Scenes {
         berries.timeToSpawn = 20f;
         berries.fastHarvestSpellEffect = true;
 
-        BanditSpawner spawner = Add<BanditSpawner>(Obj("BanditSpawner", level));
-        spawner.vertex = v[4];
-        spawner.banditPrefab = BanditPrefab("Bandit", typeof(BanditBehaviorCommonFlee));
-        spawner.banditPrefab.tag = "Bandit"; // the tutorials' bandit: a spawned one, not the guardian
-        spawner.initialDelay = 3f;
-        spawner.frequency = 20f;
-        spawner.numberOfBandits = 2;
+        Spawner(level, v[4], 3f, 2);
 
         GameObject guardian = Instantiate(BanditPrefab("Guardian", typeof(BanditBehaviorEvilLandGuardian)).transform, level);
         guardian.transform.position = v[5].transform.position;
@@ -431,6 +423,29 @@ public static partial class Scenes {
         Goal<ConditionRescueWorkers>(goals, "lvl4_goal_rescue").conditionCount = 1;
         Goal<ConditionPurgeCorruptedFarms>(goals, "lvl4_goal_farm").conditionCount = 1;
         return level;
+    }
+
+    /// A spell-casting source for each of the wizard's spells, paid in mana, all on one vertex.
+    private static void SpellSources(GameObject level, GraphVertex vertex) {
+        string[] spells = { "CheaperRequirements", "FastHarvest", "MotherNatureAid", "TreeRejuvenation", "WorkerSpeed" };
+        for (int i = 0; i < spells.Length; i++) {
+            GameObject spell = Obj(spells[i] + "Spell", level);
+            LevelControlRequestSource source = Source(spell, vertex, RESOURCE_TYPE.SPELL_CASTING_ITEM, WORKER_ACTION_TYPE.SPELL_CAST_EASY, Res(mana: 5), null);
+            spell.GetComponent<SpellCastingRequestSource>().spellType = (SPELL_TYPE) Enum.Parse(typeof(SPELL_TYPE), ToEnumName(spells[i]));
+            source.WorkerType = WORKER_TYPE.WORKER;
+        }
+        Add<CastReadyParticlesRequestSource>(level.transform.Find("WorkerSpeedSpell").gameObject).particlesPrefab = Prefab("Sparkles", go => Add<ParticleSystem>(go).loop = true).transform;
+    }
+
+    /// Bandits that come to the vertex after the delay, then every 20 s.
+    private static void Spawner(GameObject level, GraphVertex vertex, float delay, int bandits) {
+        BanditSpawner spawner = Add<BanditSpawner>(Obj("BanditSpawner", level));
+        spawner.vertex = vertex;
+        spawner.banditPrefab = BanditPrefab("Bandit", typeof(BanditBehaviorCommonFlee));
+        spawner.banditPrefab.tag = "Bandit"; // the tutorials' bandit: a spawned one, not the guardian
+        spawner.initialDelay = delay;
+        spawner.frequency = 20f;
+        spawner.numberOfBandits = bandits;
     }
 
     private static string ToEnumName(string name) {

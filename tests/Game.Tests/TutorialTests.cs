@@ -118,7 +118,7 @@ public class TutorialTests {
         Assert.Equal(6, resources.Food);
         TestGame.Run("swipe Up", "swipe Down", "swipe Up", "swipe Down", "swipe2 Right");
         Assert.Equal(26, resources.Food);
-        Assert.Equal(20, resources.Mana);
+        Assert.Equal(40, resources.Mana);
         float remaining = ObjectManager.GameClock.GetLvlRemainingTime();
         TestGame.Run("swipe2 Down");
         Assert.Equal(remaining - 30f, ObjectManager.GameClock.GetLvlRemainingTime(), 1);
