@@ -21,11 +21,12 @@ public static partial class Scenes {
         Add<LoadingTip>(Label(root, "Tip", "").gameObject);
         Add<GoalsDescription>(Label(root, "Goals", "").gameObject);
         Add<LoadedCamera>(Obj("Camera", root));
-        GameObject play = Obj("Play", root);
-        Add<BoxCollider>(play);
+        GameObject play = Obj("PlayButton", root);
         LoadingLevelPlayButton button = Add<LoadingLevelPlayButton>(play);
         button.loadingLevelScene = root;
-        button.view = Label(play, "View", "Play").gameObject;
+        // the button shown once the level has loaded takes the click
+        button.view = Button(play, "Play", play, "OnClick").gameObject;
+        Add<UILabel>(button.view).text = "Play";
     }
 
     private static void MasterLevel() {
@@ -228,22 +229,25 @@ public static partial class Scenes {
         Add<RingSelectable>(rock);
         PuffableRequestSource puffs = Add<PuffableRequestSource>(rock);
         puffs.puffs = new[] { Add<ParticleSystem>(Prefab("Dust", go => {})) };
+        puffs.puffs[0].duration = 1f;
 
         Building(level, "House", v[1], 3).AddComponent<House>();
         GameObject mint = Building(level, "Mint", v[5], 2);
         Add<Mint>(mint);
-        ProductionBuilding income = Add<ProductionBuilding>(mint);
-        income.GenerateFood = false;
-        income.GenerateGold = true;
+        Produces(mint, INGAME_RESOURCE_TYPE.GOLD);
         GameObject tavern = Building(level, "Tavern", v[6], 2);
         Add<Tavern>(tavern);
         Add<ResourceIncomeModifier>(tavern).resource = INGAME_RESOURCE_TYPE.FOOD;
-        Add<Woodcutter>(Building(level, "Woodcutter", v[7], 2));
+        GameObject woodcutter = Building(level, "Woodcutter", v[7], 2);
+        Add<Woodcutter>(woodcutter);
+        Produces(woodcutter, INGAME_RESOURCE_TYPE.WOOD);
         GradualResourceRequirements paidAsBuilt = Add<GradualResourceRequirements>(level.transform.Find("Woodcutter").gameObject);
         paidAsBuilt.type = INGAME_RESOURCE_TYPE.WOOD;
         paidAsBuilt.overallAmount = 4;
         paidAsBuilt.amountToShow = 2;
-        Building(level, "Shrine", v[8], 1).AddComponent<Shrine>();
+        GameObject shrine = Building(level, "Shrine", v[8], 1);
+        Add<Shrine>(shrine);
+        Produces(shrine, INGAME_RESOURCE_TYPE.MANA);
         GameObject tower = Obj("Tower", level);
         Source(tower, v[9], RESOURCE_TYPE.BUILDABLE_ITEM, WORKER_ACTION_TYPE.BUILD_EASY, Res(wood: 2), null);
         WorkerHandlerRequestSource towerWorkers = tower.GetComponent<WorkerHandlerRequestSource>();
@@ -356,11 +360,12 @@ public static partial class Scenes {
         Add<TapToPlayTutorialTrigger>(level).firstTutorial = look;
     }
 
-    /// A bonus level: workers never come back idle.
+    /// A bonus level: workers never come back idle, so each of the three takes one task.
     private static void Lvl3() {
         GameObject level, goals;
         GraphVertex[] v = Level("lvl3", 4, out level, out goals);
         Add<BonusTypeLvlDesignator>(Obj("Bonus", level));
+        level.GetComponentInChildren<Shack>().InitWorkers = 3;
         Source(Obj("Bush", level), v[2], RESOURCE_TYPE.NO_ACTION_REWARD_ON_DONE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5));
         Source(Obj("Shrub", level), v[3], RESOURCE_TYPE.NO_ACTION_REWARD_ON_DONE_ITEM, WORKER_ACTION_TYPE.FETCH, Res(), Res(food: 5));
         Goal<ConditionHaveResources>(goals, "lvl1_goal_food").conditionCount = 20;
@@ -495,6 +500,15 @@ public static partial class Scenes {
         return building;
     }
 
+    /// A building that adds one of a resource each day.
+    private static void Produces(GameObject building, INGAME_RESOURCE_TYPE type) {
+        ProductionBuilding income = Add<ProductionBuilding>(building);
+        income.GenerateFood = type == INGAME_RESOURCE_TYPE.FOOD;
+        income.GenerateWood = type == INGAME_RESOURCE_TYPE.WOOD;
+        income.GenerateGold = type == INGAME_RESOURCE_TYPE.GOLD;
+        income.GenerateMana = type == INGAME_RESOURCE_TYPE.MANA;
+    }
+
     private static VisageChanger Visages(GameObject go, params string[] names) {
         VisageChanger changer = Add<VisageChanger>(go);
         changer.visages = Array.ConvertAll(names, n => Obj(n, go).transform);
@@ -553,13 +567,16 @@ public static partial class Scenes {
         for (int i = 0; i < 3; i++) {
             QuestLabelGUI quest = Add<QuestLabelGUI>(Label(manager.questBoard.gameObject, "Quest" + i, "").gameObject);
             quest.stroke = Add<UISlider>(Obj("Stroke", quest.gameObject));
+            quest.stroke.sliderValue = 0f;
             manager.questBoard.questLabels[i] = quest;
         }
 
         GameObject hintPanel = Obj("HintPanel", gui);
         GameObject hint = Obj("Hint", hintPanel);
         Add<BoxCollider>(hint);
-        Add<ProgressFromTimer>(hint).slider = Add<UISlider>(Obj("Progress", hint));
+        ProgressFromTimer refill = Add<ProgressFromTimer>(hint);
+        refill.slider = Add<UISlider>(Obj("Progress", hint));
+        refill.time = 20f; // the refill time InstantHintCheat restores
         HintButton hintButton = Add<HintButton>(hint);
         hintButton.label = Label(hint, "Label", "");
         hintButton.hintPanel = hintPanel;

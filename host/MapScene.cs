@@ -6,8 +6,9 @@ public static partial class Scenes {
     public const int MapLevelCount = 44;
 
     private static void Map() {
-        // kept from the first visit (DontDestroyOnLoad), as when it sits in a scene loaded once
+        // kept from the first visit (DontDestroyOnLoad), as when they sit in a scene loaded once
         if (MapLoadingLevelInfo.Instance == null) Add<MapLoadingLevelInfo>(Obj("MapLoadingLevelInfo"));
+        if (BookInfo.Instance == null) Add<BookInfo>(Obj("BookInfo"));
         GameObject map = Obj("Map");
         MapManager manager = Add<MapManager>(map);
         manager.mapLevelArrow = Obj("Arrow", map);

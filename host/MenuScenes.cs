@@ -127,7 +127,7 @@ public static partial class Scenes {
     }
 
     private static void Book() {
-        Add<BookInfo>(Obj("BookInfo"));
+        if (BookInfo.Instance == null) Add<BookInfo>(Obj("BookInfo"));
         GameObject book = Obj("Book");
         BookManager manager = Add<BookManager>(book);
         GameObject mesh = Obj("Mesh", book);

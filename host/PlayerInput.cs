@@ -1,27 +1,25 @@
 // The host's input: what the player does to the objects on the screen, found by path
-// ("Root/Child/Name", or the end of such a path).
+// ("Root/Child/Name", or the end of such a path; "PATH#2" is the second object at PATH, in screen order).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
 public static class PlayerInput {
     public static GameObject Find(string path) {
-        foreach (GameObject root in Engine.Roots) {
-            GameObject found = Find(root.transform, "", path);
-            if (found != null) return found;
-        }
-        return null;
+        int at = path.LastIndexOf('#'), n;
+        if (at < 0 || !int.TryParse(path.Substring(at + 1), out n)) n = 1;
+        else path = path.Substring(0, at);
+        List<GameObject> found = new List<GameObject>();
+        foreach (GameObject root in Engine.Roots) Find(root.transform, "", path, found);
+        return n >= 1 && n <= found.Count ? found[n - 1] : null;
     }
 
-    private static GameObject Find(Transform t, string prefix, string path) {
-        if (!t.gameObject.activeSelf) return null;
+    private static void Find(Transform t, string prefix, string path, List<GameObject> found) {
+        if (!t.gameObject.activeSelf) return;
         string full = prefix + t.name;
-        if (full == path || full.EndsWith("/" + path)) return t.gameObject;
-        foreach (Transform child in t) {
-            GameObject found = Find(child, full + "/", path);
-            if (found != null) return found;
-        }
-        return null;
+        if (full == path || full.EndsWith("/" + path)) found.Add(t.gameObject);
+        foreach (Transform child in t) Find(child, full + "/", path, found);
     }
 
     private static GameObject Target(string path) {

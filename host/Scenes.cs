@@ -27,6 +27,14 @@ public static partial class Scenes {
         { "Outro", Outro },
     };
 
+    static Scenes() {
+        // the map's levels past 6 are played on lvl1's layout
+        for (int i = 7; i <= MapLevelCount; i++) {
+            string name = "lvl" + i;
+            builders.Add(name, () => LevelOne(name));
+        }
+    }
+
     /// A level is started as the map starts it: the level to load is noted, then "LoadingLevel" loads.
     public static string StartScene(string name) {
         if (!name.StartsWith("lvl")) return name;

@@ -58,7 +58,7 @@ public static partial class Scenes {
         Part<FocusSpotTutorial>(cutTree).target = tree;
         Part<DisableRequestsTutorial>(cutTree).disableException = tree.GetComponent<LevelControlRequestSource>();
         Part<TapClickableVertexFinishCondition>(cutTree).clickableVertex = tree.GetComponent<ClickableVertex>();
-        GameObject treeWork = Step(tut, "TreeWork", typeof(ArrowGUITutorial), typeof(TaskStartedFinishCondition));
+        GameObject treeWork = Step(tut, "TreeWork", typeof(TaskStartedFinishCondition));
         Part<TaskStartedFinishCondition>(treeWork).rSource = tree.GetComponent<LevelControlRequestSource>();
         GameObject treeDone = Step(tut, "TreeDone", typeof(Arrow2DTutorial), typeof(FocusSpotGUITutorial), typeof(TaskDoneFinishCondition));
         Part<Arrow2DTutorial>(treeDone).element = Arrow2DTutorial.GUI_ELEMENT.QUEST_BOARD;
@@ -74,7 +74,7 @@ public static partial class Scenes {
         GameObject food = Step(tut, "Food", typeof(HaveResourcesFinishCondition));
         Part<HaveResourcesFinishCondition>(food).needFood = true;
         Part<HaveResourcesFinishCondition>(food).foodAmount = 15;
-        GameObject hint = Step(tut, "Hint", typeof(DisableOneClickableVertexTutorial), typeof(HintClickedFinishCondition));
+        GameObject hint = Step(tut, "Hint", typeof(ArrowGUITutorial), typeof(DisableOneClickableVertexTutorial), typeof(HintClickedFinishCondition));
         Part<DisableOneClickableVertexTutorial>(hint).vertexToDisable = level.transform.Find("Rock").GetComponent<ClickableVertex>();
         GameObject workers = Step(tut, "Workers", typeof(HaveWorkersFinishCondition));
         Part<HaveWorkersFinishCondition>(workers).workersAmount = 3;
@@ -82,8 +82,7 @@ public static partial class Scenes {
         Part<LevelControlRequestSourceBecomeReachableFinishCondition>(way).rSource = level.transform.Find("Nugget").GetComponent<LevelControlRequestSource>();
         GameObject rest = Step(tut, "Rest", typeof(TimedFinishCondition));
         Part<TimedFinishCondition>(rest).time = 2f;
-        GameObject select = Step(tut, "Select", typeof(GlobalSelectionFinishCondition));
-        Chain(welcome, cutTree, treeWork, treeDone, pick, picking, regrow, food, hint, workers, way, rest, select);
+        Chain(welcome, cutTree, treeWork, treeDone, pick, picking, regrow, food, hint, workers, way, rest);
         Add<TapToPlayTutorialTrigger>(tut).firstTutorial = welcome;
 
         // triggers and scripted actions: a reward sounds "yes", the tree's first stroke shows a label for a while
@@ -198,7 +197,9 @@ public static partial class Scenes {
         off.shouldEnable = false;
         SAS_EnableImageButton_NGUI playOn = Action<SAS_EnableImageButton_NGUI>(show.gameObject, "PlayOn");
         playOn.button = playOff.button;
-        show.queue = new Abstract_SAS_ScriptAction[] { playOff, rightOff, on, effects, enterable, confetti, flag, wait, unconfetti, unflag, look, off, playOn };
+        SAS_EnableButton_NGUI rightOn = Action<SAS_EnableButton_NGUI>(show.gameObject, "RightOn");
+        rightOn.button = rightOff.button;
+        show.queue = new Abstract_SAS_ScriptAction[] { playOff, rightOff, on, effects, enterable, confetti, flag, wait, unconfetti, unflag, look, off, playOn, rightOn };
         start.action = show;
 
         GameObject cheats = Obj("Cheats", map);
@@ -224,6 +225,6 @@ public static partial class Scenes {
         Add<ShowCheatInfo>(more);
         Add<CheatInfo>(more).label = Label(more, "Info", "Cheats: swipe with two fingers");
         Add<AntialiasingAsPostEffect>(Obj("Antialiasing", gui));
-        Add<FPSGraphC>(Obj("FpsGraph", gui));
+        Add<FPSGraphC>(Obj("FpsGraph", gui)).enabled = false;
     }
 }

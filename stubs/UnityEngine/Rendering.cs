@@ -44,7 +44,7 @@ namespace UnityEngine {
 
     /// Plays for duration seconds from its object's activation or Play, unless it loops.
     public class ParticleSystem : Component {
-        public float duration = 1f;
+        public float duration = 5f;
         public bool loop;
         private float playedAt = float.MinValue;
         public void Play() { playedAt = Time.time; }

@@ -48,20 +48,23 @@ public class BookTests {
     [Fact]
     public void PlayersPageListsSelectsDeletesAndOpensTheNewPlayerPage() {
         OpenBook();
-        CreatePlayer("Ann", true);
-        TestGame.Run("click MM/Content/Player", "wait 3", "click Players/Content/CreateNew", "wait 3");
         CreatePlayer("Bob", true);
+        TestGame.Run("click MM/Content/Player", "wait 3", "click Players/Content/CreateNew", "wait 3");
+        CreatePlayer("Ann", true);
         string screen = TestGame.Run("click MM/Content/Player", "wait 3", "show");
         Assert.Contains("Name  [label \"Ann\"]", screen);
         Assert.Contains("Name  [label \"Bob\"]", screen);
+        Assert.Contains("PlayerName  [label \"Name: Ann\"]", screen);
 
-        TestGame.Run("click Grid/PlayerItem(Clone)", "click Players/Content/Select", "wait 4");
-        Assert.Equal("Ann", Player.Instance.Name);
-        Assert.Equal("Ann", PlayerManager.Instance.LastPlayer);
+        screen = TestGame.Run("click Grid/PlayerItem(Clone)#2", "show");
+        Assert.Contains("PlayerName  [label \"Name: Bob\"]", screen);
+        TestGame.Run("click Players/Content/Select", "wait 4");
+        Assert.Equal("Bob", Player.Instance.Name);
+        Assert.Equal("Bob", PlayerManager.Instance.LastPlayer);
 
-        screen = TestGame.Run("click MM/Content/Player", "wait 3", "click Grid/PlayerItem(Clone)", "click Players/Content/Delete", "wait 1", "show");
-        Assert.DoesNotContain("Name  [label \"Ann\"]", screen);
-        Assert.False(PlayerManager.Instance.ContainsPlayerName("Ann"));
+        screen = TestGame.Run("click MM/Content/Player", "wait 3", "click Grid/PlayerItem(Clone)#2", "click Players/Content/Delete", "wait 1", "show");
+        Assert.DoesNotContain("Name  [label \"Bob\"]", screen);
+        Assert.False(PlayerManager.Instance.ContainsPlayerName("Bob"));
         Assert.Contains("disabled: Players/Content/Select", TestGame.Run("click Players/Content/Select"));
     }
 

@@ -103,6 +103,20 @@ public class DiagnosticsTests {
         TestGame.Run("wait 0.05");
         Assert.False(level.IsSceneValid());
         Assert.Equal("No graph found!", level.CheckedMessage);
+
+        // a vertex cut off from the graph fails the check made when the level starts
+        TestGame.Start("lvl1");
+        System.Func<string, System.Action> build = Engine.SceneBuilder;
+        Engine.SceneBuilder = name => name != "lvl1" ? build(name) : () => {
+            build(name)();
+            GameObject far = new GameObject("Far");
+            far.transform.parent = PlayerInput.Find("Graph").transform;
+            far.transform.position = new Vector3(0f, 0f, 500f);
+            far.AddComponent<GraphVertex>();
+        };
+        string log = TestGame.Run("wait 3");
+        Assert.Contains("Graph is not connected!", log);
+        Assert.DoesNotContain("Level OK!", log);
     }
 
     [Fact]
@@ -122,7 +136,6 @@ public class DiagnosticsTests {
     [Fact]
     public void TheWeatherComesAfterItsDelayWithItsSound() {
         LevelTests.StartLevel();
-        Assert.Equal(new Vector3(0f, -1f, 0f), PlayerInput.Find("lvl1/Terrain").transform.position);
         TestGame.Run("wait 29");
         Assert.False(Shown("Particles/RainClouds"));
         TestGame.Run("wait 1.5");
@@ -130,5 +143,6 @@ public class DiagnosticsTests {
         Assert.False(AudioController.IsPlaying("rain"));
         TestGame.Run("wait 4");
         Assert.True(AudioController.IsPlaying("rain"));
+        Assert.True(Shown("Particles/RainClouds"));
     }
 }

@@ -24,7 +24,7 @@ public class EndOfLevelTests {
         screen = TestGame.Run("wait 1", "show");
         Assert.False(food.Accomplished);
         Assert.Contains("(19/20)\"]\n      Stroke  [slider 0]", Quest(screen, 0));
-        Assert.Contains("Build a mint   (0/1)", Quest(screen, 1));
+        Assert.Contains("Build a mint   (0/1)\"]\n      Stroke  [slider 0]", Quest(screen, 1));
 
         LevelTests.WinLevel();
         screen = TestGame.Run("show");
@@ -71,8 +71,10 @@ public class EndOfLevelTests {
         Assert.Contains("\"star\": 2", File.ReadAllText(Path.Combine(TestGame.DataDir, "players", "Ann.json")));
         Assert.Contains("Star  [sprite starGold]", screen);
         Assert.Contains("NowTime\n      Time  [label \"" + GameUtils.LvlTimeToString(time) + "\"]", screen);
-        TestGame.Run("click Summary/Close", "wait 3");
+        screen = TestGame.Run("click Summary/Close", "wait 4", "show");
         Assert.Equal("Map", Application.loadedLevelName);
+        Assert.Contains("Level1\n      Flower  [sprite starGold]", screen);
+        Assert.Equal(2, MapManager.Instance.SelectedMapLevelButton.levelIndex);
 
         TestGame.Start("lvl1", TestGame.DataDir);
         TestGame.Run("wait 3", "click Play", "wait 0.5", "click Skip", "wait 0.5", "swipe Left", "wait 0.5");
@@ -80,7 +82,15 @@ public class EndOfLevelTests {
         LevelTests.WinLevel();
         Assert.Equal(LEVEL_STAR.GOLD, Player.Instance.GetLevelResult(1).Star);
         Assert.Equal(time, Player.Instance.GetLevelResult(1).TimeScore);
-        MapLoadingLevelInfo.Instance.CurrentlyPlayingLevelIndex = 40;
+    }
+
+    [Fact]
+    public void TheLastLevelIsPlayableAndWinningItLeadsToTheOutro() {
+        TestGame.Start("lvl40");
+        TestGame.Run("wait 3", "click Play", "wait 0.5", "click Skip", "wait 0.5", "swipe Left", "wait 0.5");
+        Assert.True(ObjectManager.LevelManager.LevelStarted);
+        LevelTests.WinLevel();
+        Assert.Equal(LEVEL_STAR.GOLD, Player.Instance.GetLevelResult(40).Star);
         TestGame.Run("wait 6", "click Summary/Close", "wait 3");
         Assert.Equal("Outro", Application.loadedLevelName);
     }

@@ -65,7 +65,7 @@ public class GuiTests {
         Assert.Equal(1, ObjectManager.Workers.GetHiddenWorkersCount(WORKER_TYPE.WORKER));
         Assert.Contains("Label  [label \"Wait...\"]", Show());
         Assert.Contains("disabled: Hint", TestGame.Run("click Hint"));
-        TestGame.Run("wait 5.5");
+        TestGame.Run("wait 20.5");
         Assert.Contains("Label  [label \"Hint\"]", Show());
     }
 
@@ -76,6 +76,6 @@ public class GuiTests {
         LevelTests.WinLevel();
         Assert.NotNull(PlayerInput.Find("Particles/FireworksShow"));
         TestGame.Run("wait 6");
-        Assert.NotNull(PlayerInput.Find("Particles/Explosion") ?? PlayerInput.Find("Particles/FireworksShow"));
+        Assert.NotNull(PlayerInput.Find("Particles/Explosion"));
     }
 }

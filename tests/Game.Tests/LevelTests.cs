@@ -121,7 +121,7 @@ public class LevelTests {
     }
 
     [Fact]
-    public void BuildingsAreBuiltAndUpgradedOnceATaskAndAHouseAddsAWorker() {
+    public void BuildingsAreBuiltAndUpgradedOnceATaskAHouseAddsAWorkerAndAWoodcutterWood() {
         StartLevel();
         ConditionBuildTowers towers = new GameObject("TowersBuilt").AddComponent<ConditionBuildTowers>();
         ConditionUpgradeHouses houses = new GameObject("HousesUpgraded").AddComponent<ConditionUpgradeHouses>();
@@ -149,6 +149,8 @@ public class LevelTests {
         TestGame.Run("wait 4");
         Assert.Equal(0, ObjectManager.Resources.Wood);
         Assert.NotNull(PlayerInput.Find("WoodcutterBuilding"));
+        TestGame.Run("wait 10");
+        Assert.Equal(1, ObjectManager.Resources.Wood);
     }
 
     [Fact]
@@ -191,12 +193,14 @@ public class LevelTests {
     }
 
     [Fact]
-    public void InABonusLevelWorkersStayBusyAfterTheirTask() {
+    public void InABonusLevelWorkersStayBusyAfterTheirTaskAndThreeTasksWinIt() {
         StartLevel("lvl3");
         TestGame.Run("tap Bush", "wait 8", "tap Shrub", "wait 8");
         Assert.Equal(16, ObjectManager.Resources.Food);
-        Assert.All(Workers(WORKER_TYPE.WORKER), w => Assert.False(w.Idle));
+        Assert.Equal(2, Workers(WORKER_TYPE.WORKER).Count(w => !w.Idle));
         TestGame.Run("tap Bush", "wait 8");
-        Assert.Equal(16, ObjectManager.Resources.Food);
+        Assert.Equal(21, ObjectManager.Resources.Food);
+        Assert.All(Workers(WORKER_TYPE.WORKER), w => Assert.False(w.Idle));
+        Assert.True(ObjectManager.GoalManager.Goals[0].Accomplished);
     }
 }

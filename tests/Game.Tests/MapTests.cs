@@ -56,13 +56,15 @@ public class MapTests {
     }
 
     [Fact]
-    public void TappingTheSelectedLevelStoresItAndLoadsTheLoadingScreen() {
+    public void TappingALevelSelectsItAndPlayLoadsTheLoadingScreen() {
         StartMap(LEVEL_STAR.GOLD);
         Assert.Equal(2, MapManager.Instance.SelectedMapLevelButton.levelIndex);
-        TestGame.Run("tap Level1", "wait 0.1");
+        TestGame.Run("tap Level1", "wait 0.1", "tap Level1", "wait 1");
         Assert.Equal(1, MapManager.Instance.SelectedMapLevelButton.levelIndex);
         Assert.Null(MapLoadingLevelInfo.Instance.LevelToLoad);
-        TestGame.Run("tap Level1", "wait 1");
+        Assert.Equal("Map", Application.loadedLevelName);
+        string log = TestGame.Run("click Play", "wait 1");
+        Assert.DoesNotContain("Advertisement", log);
         Assert.Equal("lvl1", MapLoadingLevelInfo.Instance.LevelToLoad);
         Assert.Equal(1, MapLoadingLevelInfo.Instance.CurrentlyPlayingLevelIndex);
         Assert.Equal("LoadingLevel", Application.loadedLevelName);
@@ -88,24 +90,30 @@ public class MapTests {
         StartMap();
         TestGame.Run("click ToMM", "wait 1");
         Assert.Equal("MM", Application.loadedLevelName);
+        StartMap();
+        TestGame.Run("click ToBook", "wait 1");
+        Assert.Equal("Book", Application.loadedLevelName);
+        Assert.True(BookInfo.Instance.LoadFromMap);
 
         TestGame.Start("Intro");
         TestGame.Run("wait 5", "click Cover", "wait 5", "type NewPlayer/Content/Name Ann", "wait 1", "click NewPlayer/Content/Create", "wait 3");
         Player.Instance.CinematicsSeen = true;
-        TestGame.Run("click MM/Content/Play", "wait 1.5", "click ToBook", "wait 1");
+        string log = TestGame.Run("click MM/Content/Play", "wait 1.5", "click ToBook", "wait 1", "show");
         Assert.Equal("Book", Application.loadedLevelName);
-        Assert.True(BookInfo.Instance.LoadFromMap);
+        Assert.DoesNotContain("BookInfo in the scene", log);
+        Assert.DoesNotContain("unstable", log);
     }
 
     [Fact]
     public void TheLoadingScreenLoadsTheLevelAndItsPlayButtonStartsIt() {
         TestGame.Start("lvl1");
+        Assert.Contains("nothing on the screen at Play", TestGame.Run("wait 0.1", "click Play"));
         string screen = TestGame.Run("wait 3", "show");
         Assert.Equal(new[] { "LoadingLevel", "MasterLevel", "config_A", "lvl1", "guiScene" }, Engine.LoadedScenes);
         Assert.Contains("Progress  [slider 1]", screen);
         Assert.Contains("Goals  [label \"- Gather 20 food\\n- Build a mint\\n- Build the tower up\\n\"]", screen);
         Assert.Contains("Tip  [label \"Tip:", screen);
-        Assert.Contains("View  [label \"Play\"]", screen);
+        Assert.Contains("Play  [label \"Play\"]", screen);
         Assert.NotNull(CameraIdentification.EnvCamera);
         Assert.Equal(CameraIdentification.EnvCamera, PlayerInput.Find("GUI/EnvInput").GetComponent<TBInputManager>().raycastCamera);
 
@@ -114,20 +122,5 @@ public class MapTests {
         Assert.True(ObjectManager.LevelManager.LevelLoaded);
         Assert.True(Player.Instance.GetLevelResult(1).Played);
         Assert.Contains("\"played\": true", File.ReadAllText(Path.Combine(TestGame.DataDir, "players", "Dummy.json")));
-    }
-
-    [Fact]
-    public void AWonLevelShowsItsStarOnTheMapAndTheNextLevelIsSelected() {
-        TestGame.Start("Map");
-        TestGame.Run("wait 3", "tap Level1", "wait 4", "click Play", "wait 0.5", "click Skip", "wait 0.5", "swipe Left", "wait 1");
-        LevelTests.WinLevel();
-        string screen = TestGame.Run("wait 6", "show");
-        Assert.Contains("Star  [sprite starGold]", screen);
-        TestGame.Run("click Summary/Close", "wait 5");
-
-        Assert.Equal("Map", Application.loadedLevelName);
-        screen = TestGame.Run("wait 1", "show");
-        Assert.Contains("Level1\n      Flower  [sprite starGold]", screen);
-        Assert.Equal(2, MapManager.Instance.SelectedMapLevelButton.levelIndex);
     }
 }

@@ -36,7 +36,8 @@ public class TutorialTests {
     [Fact]
     public void TheMapTutorialRunsItsQueueWhichStopsMidwayAndRelaunches() {
         TestGame.Start("Map");
-        TestGame.Run("wait 1", "swipe Up", "swipe Down", "swipe Up", "swipe Down", "swipe2 Left", "wait 0.5");
+        Player.Instance.SetLevelResult(1, LevelResult.ImproveLevelResult(LevelResult.NotPlayed(), LEVEL_STAR.GOLD, 100f));
+        TestGame.Run("wait 1", "tap Level1", "swipe Up", "swipe Down", "swipe Up", "swipe Down", "swipe2 Left", "wait 0.5");
         Assert.True(Shown("MapTutorial/SalonTip"));
         Assert.Contains("disabled: Play", TestGame.Run("click Play"));
         Assert.Contains("disabled: Right", TestGame.Run("click Right"));
@@ -51,6 +52,8 @@ public class TutorialTests {
         Assert.False(Shown("Salon/Confetti(Clone)"));
         Assert.False(Shown("IngameMisc/SalonFlag"));
         Assert.True(TestGame.Find<UIImageButton>("Map/Play").isEnabled);
+        TestGame.Run("click Right");
+        Assert.Equal(2, MapManager.Instance.SelectedMapLevelButton.levelIndex);
 
         SAS_Queue show = PlayerInput.Find("ShowSalon").GetComponent<SAS_Queue>();
         show.Launch();
@@ -79,7 +82,8 @@ public class TutorialTests {
 
         TestGame.Run("tap Rock", "tap Tree", "wait 1");
         Assert.Equal(6, ObjectManager.Resources.Food);
-        Assert.True(Shown("Hint/TutorialArrowGUI") || Shown("Tutorial/TreeDone"));
+        Assert.True(Shown("Tutorial/TreeWork"));
+        Assert.False(Shown("TutorialArrowGUI"));
         TestGame.Run("wait 5");
         Assert.True(Shown("Tutorial/PickBerries"));
         TestGame.Run("tap Rock", "tap Berries", "wait 6");
@@ -88,6 +92,7 @@ public class TutorialTests {
         ObjectManager.Resources.Food = 20;
         TestGame.Run("wait 0.5", "tap Rock", "wait 0.5");
         Assert.True(Shown("Tutorial/Hint"));
+        Assert.True(Shown("Hint/TutorialArrowGUI"));
         Assert.Equal(20, ObjectManager.Resources.Food);
         TestGame.Run("click HintPanel/Hint", "wait 0.5");
         Assert.True(Shown("Tutorial/Workers"));
@@ -125,9 +130,11 @@ public class TutorialTests {
         TestGame.Run("click Hint", "swipe2 Up", "wait 1.5");
         Assert.Contains("Label  [label \"Hint\"]", TestGame.Run("show"));
 
+        FPSGraphC fps = Object.FindObjectOfType<FPSGraphC>();
+        Assert.False(fps.enabled);
         TestGame.Run("swipe Left", "swipe Right", "swipe Left", "swipe Right", "swipe2 Up", "swipe2 Down", "swipe2 Left", "swipe2 Right");
         Assert.False(Object.FindObjectOfType<AntialiasingAsPostEffect>().enabled);
-        Assert.True(Object.FindObjectOfType<FPSGraphC>().enabled);
+        Assert.True(fps.enabled);
         Assert.True(AudioController.IsPlaying("ingameMusic"));
         TestGame.Run("swipe2 Left", "wait 1");
         Assert.Contains("Title  [label \"Level done!\"]", TestGame.Run("wait 1", "show"));

@@ -43,7 +43,6 @@ public class MapLevelButton : MonoBehaviour {
 		}
 
 		if(MapManager.Instance.SelectedMapLevelButton==this){
-			LoadLevel();
 		}else{
 			MapManager.Instance.SelectedMapLevelButton=this;
 		}

@@ -18,17 +18,13 @@ public class PlayerItemSelectedLabel : MonoBehaviour
 			if (label == null)
 			{
 				label = GetComponent<UILabel>();
+				defaultString = label.text; // taken before anything writes to it
 			}
 			return label;	
 		}
 	}
 
 	
-	IEnumerator Start()
-	{
-		yield return 0;
-		defaultString = Label.text;
-	}
 	
 
 	
