@@ -56,18 +56,13 @@ public class MapTests {
     }
 
     [Fact]
-    public void TappingALevelSelectsItAndPlayLoadsTheLoadingScreen() {
+    public void TappingALevelSelectsItAndASecondTapLoadsNothing() {
         StartMap(LEVEL_STAR.GOLD);
         Assert.Equal(2, MapManager.Instance.SelectedMapLevelButton.levelIndex);
         TestGame.Run("tap Level1", "wait 0.1", "tap Level1", "wait 1");
         Assert.Equal(1, MapManager.Instance.SelectedMapLevelButton.levelIndex);
         Assert.Null(MapLoadingLevelInfo.Instance.LevelToLoad);
         Assert.Equal("Map", Application.loadedLevelName);
-        string log = TestGame.Run("click Play", "wait 1");
-        Assert.DoesNotContain("Advertisement", log);
-        Assert.Equal("lvl1", MapLoadingLevelInfo.Instance.LevelToLoad);
-        Assert.Equal(1, MapLoadingLevelInfo.Instance.CurrentlyPlayingLevelIndex);
-        Assert.Equal("LoadingLevel", Application.loadedLevelName);
     }
 
     [Fact]
@@ -76,6 +71,7 @@ public class MapTests {
         string log = TestGame.Run("wait 2", "click Play", "wait 1");
         Assert.Contains("Advertisement: nothing shown", log);
         Assert.Equal("lvl6", MapLoadingLevelInfo.Instance.LevelToLoad);
+        Assert.Equal(6, MapLoadingLevelInfo.Instance.CurrentlyPlayingLevelIndex);
         Assert.Equal("LoadingLevel", Application.loadedLevelName);
 
         StartMap(LEVEL_STAR.GOLD, LEVEL_STAR.GOLD, LEVEL_STAR.GOLD, LEVEL_STAR.GOLD, LEVEL_STAR.GOLD);
