@@ -62,10 +62,12 @@ public static class Program {
                 PlayerInput.Use<UIInput>(arg, input => input.text = words.Length > 2 ? words[2] : "");
                 break;
             case "slide":
-                PlayerInput.Use<UISlider>(arg, slider => slider.sliderValue = float.Parse(words[2]));
+                if (words.Length < 3) Console.WriteLine("slide PATH V: no value");
+                else PlayerInput.Use<UISlider>(arg, slider => slider.sliderValue = float.Parse(words[2]));
                 break;
             case "check":
-                PlayerInput.Use<UICheckbox>(arg, box => box.isChecked = words[2] == "on");
+                if (words.Length < 3) Console.WriteLine("check PATH on|off: no state");
+                else PlayerInput.Use<UICheckbox>(arg, box => box.isChecked = words[2] == "on");
                 break;
             default:
                 Console.WriteLine("unknown command: " + words[0]);

@@ -159,5 +159,7 @@ namespace UnityEngine {
             path = url.StartsWith("file://") ? url.Substring(7) : url;
             bytes = File.Exists(path) ? File.ReadAllBytes(path) : new byte[0];
         }
+
+        public void Dispose() {}
     }
 }

@@ -17,4 +17,7 @@ public static class iTween {
         GameObject receiver = args["oncompletetarget"] as GameObject ?? target;
         if (args["oncomplete"] is string) receiver.SendMessage((string) args["oncomplete"], SendMessageOptions.DontRequireReceiver);
     }
+
+    // MoveTo ends at once: no tween is left running to stop
+    public static void Stop(GameObject target) {}
 }

@@ -33,6 +33,9 @@ public class BanditTests {
         Assert.NotNull(PlayerInput.Find("IngameMisc/DeadBanditMushroom"));
         Assert.Equal(remaining - 9.2f, ObjectManager.GameClock.GetLvlRemainingTime(), 0);
 
+        ConditionPurgeEvilLands purge = Object.FindObjectOfType<ConditionPurgeEvilLands>();
+        purge.enabled = false;
+        purge.enabled = true;
         TestGame.Run("tap Guardian/Target", "wait 8");
         Assert.Null(PlayerInput.Find("Guardian"));
         Assert.Null(PlayerInput.Find("EvilLand"));
@@ -69,6 +72,9 @@ public class SpellTests {
         Assert.Equal(4, ObjectManager.Resources.Mana);
 
         ObjectManager.Resources.Mana = 20;
+        ResourceContainer price = PlayerInput.Find("FastHarvestSpell").GetComponent<LevelControlRequestSource>().RequirementsContainer;
+        price.enabled = false;
+        price.enabled = true;
         TestGame.Run("tap WorkerSpeedSpell", "tap CheaperRequirementsSpell", "wait 3.5");
         Assert.Equal(10, ObjectManager.Resources.Mana);
         Assert.Equal(1.6f, Services.WorkersWalk.Speed, 3);

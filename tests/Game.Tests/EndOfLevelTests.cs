@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -36,7 +37,16 @@ public class EndOfLevelTests {
 
     [Fact]
     public void TheClockRunsTheDaysAndTheLevelTimeAndMovesWhenTimeIsAddedOrRemoved() {
-        LevelTests.StartLevel();
+        // the level's times are read on a device whose decimal separator is a comma
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try {
+            TestGame.Start("lvl1");
+            TestGame.Run("wait 3");
+        } finally {
+            CultureInfo.CurrentCulture = culture;
+        }
+        TestGame.Run("click Play", "wait 0.5", "click Skip", "wait 0.5", "swipe Left", "wait 0.5");
         GameClock clock = ObjectManager.GameClock;
         Assert.Equal(125f, clock.LvlGoldTime);
         Assert.Equal(156.25f, clock.LvlTime);
@@ -122,6 +132,9 @@ public class EndOfLevelTests {
         screen = TestGame.Run("click Next", "wait 0.5", "show");
         Assert.Contains("Gather food, build a mint", screen);
         Assert.DoesNotContain("Tap to play", screen);
+        GameObject showAfterDialog = PlayerInput.Find("ShowAfterDialog");
+        showAfterDialog.SetActive(false);
+        showAfterDialog.SetActive(true);
         screen = TestGame.Run("click Next", "wait 0.5", "show");
         Assert.Contains("AfterDialog  [label \"Tap a task!\"]", screen);
         Assert.Contains("Panel  [label \"Tap to play\"]", screen);

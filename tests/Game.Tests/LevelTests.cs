@@ -85,6 +85,21 @@ public class LevelTests {
     }
 
     [Fact]
+    public void AStoppedWalkIsReportedStoppedOnceThoughItsWalkerStopsAgainForAnotherWalk() {
+        StartLevel();
+        GraphWalker walker = Workers(WORKER_TYPE.WORKER)[0].Walker;
+        int stopped = 0;
+        foreach (string vertex in new[] { "Graph/V2", "Graph/V1" }) {
+            WalkWorkerMicroAction walk = WalkWorkerMicroAction.FromActualTo(walker, PlayerInput.Find(vertex).GetComponent<GraphVertex>());
+            walk.WorkerMicroActionStopped += () => stopped++;
+            walk.Perform();
+            TestGame.Run("wait 0.2");
+            walk.Stop();
+        }
+        Assert.Equal(2, stopped);
+    }
+
+    [Fact]
     public void ResourcesRespawnTreesFallRocksAreMinedOutAndBuildingsPayAndBoostIncome() {
         StartLevel();
         ResourceManager resources = ObjectManager.Resources;

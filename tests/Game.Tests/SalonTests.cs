@@ -47,6 +47,9 @@ public class SalonTests {
 
         screen = TestGame.Run("tap GremlinHead/HELM_LAVA", "click GremlinHead/HELM_FLOWER/Button", "click TrollSkin/SKIN_D/Button", "wait 0.1", "show");
         Assert.Contains("Head\n        GremlinHeadFlower\n", screen);
+        PlayerInput.Find("Gremlin").SetActive(false);
+        PlayerInput.Find("Salon").transform.Find("Gremlin").gameObject.SetActive(true);
+        Assert.Contains("Head\n        GremlinHeadFlower\n", TestGame.Run("show"));
         Assert.Contains("Model  [skin TrollSkinD]", screen);
         Assert.Contains("HELM_FLOWER\n        Background  [sprite gearSlot RGBA(1.000, 0.920, 0.016, 1.000)]\n        New\n", screen);
         Assert.False(Shown("StarsNeeded"));

@@ -39,7 +39,7 @@ public class ApplicationKiller : MonoBehaviour {
 	}
 
 	private void ProcessLog(string logString, string stackTrace) {
-		if (IsUnexpectedError(logString, stackTrace)) {
+		if (IsUnexpectedError(logString, stackTrace) && !errorCamCreated) {
 			CreateErrorCam();
 			StartCoroutine(KillApp(killAppDelay, logString));
 		}

@@ -93,6 +93,13 @@ public class ResourceContainer : MonoBehaviour {
         }
     }
 
+    private void OnEnable() {
+        if (ResourceType == RESOURCE_CONTAINER_TYPE.REQUIREMENT) {
+            NotificationCenter.DefaultCenter.AddObserver(gameObject, "CheaperRequirementsSpellStarted");
+            NotificationCenter.DefaultCenter.AddObserver(gameObject, "CheaperRequirementsSpellEnded");
+        }
+    }
+
     private void OnDisable() {
         if (ResourceType == RESOURCE_CONTAINER_TYPE.REQUIREMENT) {
             NotificationCenter.DefaultCenter.RemoveObserver(gameObject, "CheaperRequirementsSpellStarted");

@@ -36,10 +36,8 @@ public class ShowUnityAdButton : MonoBehaviour {
                 options.pause = true;
                 options.resultCallback = (result) => {
                     Debug.Log("Showing Ad..");
-                    if (result == ShowResult.Finished)
-                    {
-                        MapManager.LoadNextLevel();
-                    }
+                    // finished, skipped or failed: the level loads, as when no ad is ready
+                    MapManager.LoadNextLevel();
                 };
                 Advertisement.Show(null, options);
             }

@@ -25,8 +25,8 @@ private void HandleFingerGesturesOnSwipe(Vector2 startPos, FingerGestures.SwipeD
 	if (direction == gestures[index]) { //if direction is correct
 		index++;
 		Debug.Log("Gesture Match! Index == " + index);
-	} else { //if gesture is incorrect
-		index = 0;
+	} else { //if gesture is incorrect, it may still begin the sequence
+		index = direction == gestures[0] ? 1 : 0;
 	}
  
 	if (index == gestures.Length) {

@@ -39,8 +39,8 @@ static private GraphicsSettingsNew instance = null;
 				maxSquareH = res.height;
 			}
 		}
-		actualSquareW = Mathf.Min(maxSquareW,limitSquareW);
-		actualSquareH = Mathf.Min(maxSquareH,limitSquareH);
+		actualSquareW = maxSquareW < 0 ? limitSquareW : Mathf.Min(maxSquareW,limitSquareW);
+		actualSquareH = maxSquareH < 0 ? limitSquareH : Mathf.Min(maxSquareH,limitSquareH);
 		desktopW = Screen.currentResolution.width;
 		desktopH = Screen.currentResolution.height;
     }
@@ -72,6 +72,6 @@ static private GraphicsSettingsNew instance = null;
 	
 	private IEnumerator CheckWindowMode() {
 		yield return new WaitForSeconds(2.0f);
-		ApplyWindowedSettings();
+		ApplySettings();
 	}
 }

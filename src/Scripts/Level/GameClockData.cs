@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class GameClockData : MonoBehaviour {
 	public string goldTimeKey;
@@ -10,9 +11,9 @@ public class GameClockData : MonoBehaviour {
 	private float developersTime = 180.0f;
 	
 	void Start () {
-		lvlGoldTime = float.Parse(DataProvider.Lvls.GetValue(goldTimeKey));
-		additionalSilverTimePrecentage = float.Parse(DataProvider.Lvls.GetValue(silverTimeKey));
-		developersTime = float.Parse(DataProvider.Lvls.GetValue(developersTimeKey));
+		lvlGoldTime = float.Parse(DataProvider.Lvls.GetValue(goldTimeKey), CultureInfo.InvariantCulture);
+		additionalSilverTimePrecentage = float.Parse(DataProvider.Lvls.GetValue(silverTimeKey), CultureInfo.InvariantCulture);
+		developersTime = float.Parse(DataProvider.Lvls.GetValue(developersTimeKey), CultureInfo.InvariantCulture);
 		
 		ObjectManager.GameClock.LvlGoldTime = lvlGoldTime;
 		ObjectManager.GameClock.AdditionalSilverTimePrecentage = additionalSilverTimePrecentage;

@@ -215,7 +215,7 @@ public class LevelManager : MonoBehaviour {
 	
 	IEnumerator LoadSceneCoroutine (string sceneName) {
 		StopLevel();
-		AudioController.SetCategoryVolume("Music", musicVol);
+		if (LevelLoaded) AudioController.SetCategoryVolume("Music", musicVol);
 		NotificationCenter.DefaultCenter.PostNotification(gameObject, "LevelExitting");
 		
 		CleanUpLevel();

@@ -180,7 +180,7 @@ public class GameClock : MonoBehaviour {
 		float newRT = Mathf.Clamp(lvlClock.RemainingTime + amount, 0.0f, lvlClock.Time);
 		SetLvlTime(newRT);
 
-		lvlElapsedTime -= amount;
+		lvlElapsedTime -= newRT - AbruptlyChangedOldRT;
 	}
 	
 	public void RemoveLvlTime (float amount) {

@@ -71,16 +71,16 @@ public class LevelControl : MonoBehaviour {
 
 	public void Reward(ResourceContainer reward, Transform at, Vector2 offset) {
 		ObjectManager.Resources.ApplyResourceContainer(reward);
-		ShowRewardLabel(INGAME_RESOURCE_TYPE.FOOD, reward.Food, at);
-		ShowRewardLabel(INGAME_RESOURCE_TYPE.WOOD, reward.Wood, at);
-		ShowRewardLabel(INGAME_RESOURCE_TYPE.GOLD, reward.Gold, at);
-		ShowRewardLabel(INGAME_RESOURCE_TYPE.MANA, reward.Mana, at);
+		ShowRewardLabel(INGAME_RESOURCE_TYPE.FOOD, reward.Food, at, offset);
+		ShowRewardLabel(INGAME_RESOURCE_TYPE.WOOD, reward.Wood, at, offset);
+		ShowRewardLabel(INGAME_RESOURCE_TYPE.GOLD, reward.Gold, at, offset);
+		ShowRewardLabel(INGAME_RESOURCE_TYPE.MANA, reward.Mana, at, offset);
 		NotificationCenter.DefaultCenter.PostNotification(gameObject, "LevelControlReward", reward);
 	}
 
-	private void ShowRewardLabel(INGAME_RESOURCE_TYPE type, int amount, Transform at) {
+	private void ShowRewardLabel(INGAME_RESOURCE_TYPE type, int amount, Transform at, Vector2 offset) {
 		if (amount > 0) {
-			Services.GUI.ShowResourceInfoLabelAtTransform(type, amount, at);
+			Services.GUI.ShowResourceInfoLabelAtTransform(type, amount, at, "+", offset);
 		}
 	}
 

@@ -19,7 +19,7 @@ public class ObjectManager : MonoBehaviour {
 	}
 	
 	void OnDestroy () {
-		instance = null;
+		if (instance == this) instance = null;
 	}
 	
 	public PrefabManager prefabManager;

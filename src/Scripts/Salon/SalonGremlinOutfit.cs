@@ -50,6 +50,10 @@ public class SalonGremlinOutfit : MonoBehaviour
 	void OnEnable()
 	{
 		NotificationCenter.DefaultCenter.AddObserver(this.gameObject, "SalonGremlinGearChanged");
+		if (initCustomization)
+		{
+			CustomizeGremlin();
+		}
 	}
 	
 	void OnDisable()

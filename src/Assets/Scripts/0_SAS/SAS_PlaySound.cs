@@ -15,7 +15,7 @@ public class SAS_PlaySound : Abstract_SAS_ScriptAction
 
 	private void SoundDone(AudioObject ao) {
 		ao.completelyPlayedDelegate = null;
-		ao = null;
+		this.ao = null;
 		Done ();
 	}
 

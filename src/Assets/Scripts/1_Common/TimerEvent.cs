@@ -52,6 +52,10 @@ public class TimerEvent
 	public void Reset ()
 	{
 		done = false;
+		if (!shouldUpdate) {
+			timer.TimeIsUpEvent -= this.TriggerTimeEventOccured;
+			timer.TimeIsUpEvent += this.TriggerTimeEventOccured;
+		}
 	}
 	
 	public void Update (float tpf)

@@ -14,6 +14,7 @@ public abstract class AbstractCheat : MonoBehaviour {
 	}
 
 	void OnDisable() {
+		listeningToGesture = false;
 		FingerGestures.OnTwoFingerSwipe -= HandleFingerGesturesOnTwoFingerSwipe;
 	}
 

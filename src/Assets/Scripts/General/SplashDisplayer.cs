@@ -118,7 +118,7 @@ public class SplashDisplayer : MonoBehaviour
 			doneTarget = gameObject;
 		}
 		timer = new Timer();
-		timer.Time = float.Parse(DataProvider.Misc.GetValue("splashTime"));
+		timer.Time = float.Parse(DataProvider.Misc.GetValue("splashTime"), System.Globalization.CultureInfo.InvariantCulture);
 		timer.AutoOff = false;
 		timer.TimeIsUpEvent += NextSplash;
 		timer.Active = false;

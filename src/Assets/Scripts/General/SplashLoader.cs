@@ -74,6 +74,7 @@ public class SplashLoader : MonoBehaviour
 				var www = new WWW(filePath);
 				yield return www;
 				displayer.AddSplash(www.texture);
+				www.Dispose();
 				if (firstSplash)
 				{
 					firstSplash = false;

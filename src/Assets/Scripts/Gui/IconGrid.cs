@@ -44,6 +44,7 @@ public class IconGrid : MonoBehaviour
             allIconsCount = count;
             Grid.Reposition();
             icons = GetComponentsInChildren<WorkerIcon>();
+            fullIconsCount = -9999;
         }
         else if (count < allIconsCount)
         {
@@ -51,6 +52,7 @@ public class IconGrid : MonoBehaviour
             allIconsCount = count;
             Grid.Reposition();
             icons = GetComponentsInChildren<WorkerIcon>();
+            fullIconsCount = -9999;
         }
     }
 

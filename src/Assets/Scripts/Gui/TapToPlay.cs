@@ -64,6 +64,11 @@ public class TapToPlay : MonoBehaviour
 		NotificationCenter.DefaultCenter.PostNotification( NotificationCenter.Notification.Create( gameObject, "TapToPlayTapped" ) );
 	}
 
+	private void OnDestroy()
+	{
+		UnregisterTap();
+	}
+
 	void RegisterTap()
 	{
 		FingerGestures.OnSwipe += new FingerGestures.SwipeEventHandler(HandleFingerGesturesOnSwipe);

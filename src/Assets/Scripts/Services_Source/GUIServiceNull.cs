@@ -42,6 +42,8 @@ public class GUIServiceNull : IGUIService {
 
     public void ShowResourceInfoLabelAtTransform(INGAME_RESOURCE_TYPE type, int amount, Transform target, string prefix) {}
 
+    public void ShowResourceInfoLabelAtTransform(INGAME_RESOURCE_TYPE type, int amount, Transform target, string prefix, Vector2 offset) {}
+
     public IconGrid ShowWorkerIconGrid(Transform target, Vector2 offset) {
         return null;
     }

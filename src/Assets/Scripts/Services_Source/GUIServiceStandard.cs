@@ -124,7 +124,11 @@ public class GUIServiceStandard : MonoBehaviour, IGUIService {
     }
 
     public void ShowResourceInfoLabelAtTransform(INGAME_RESOURCE_TYPE type, int amount, Transform target, string prefix) {
-        Transform widget = ShowOver(resourceInfoLabelPrefab, target, Vector2.zero);
+        ShowResourceInfoLabelAtTransform(type, amount, target, prefix, Vector2.zero);
+    }
+
+    public void ShowResourceInfoLabelAtTransform(INGAME_RESOURCE_TYPE type, int amount, Transform target, string prefix, Vector2 offset) {
+        Transform widget = ShowOver(resourceInfoLabelPrefab, target, offset);
         widget.GetComponentInChildren<UISprite>().spriteName = resourceIconNames[(int) type];
         ResourceInfoLabel label = widget.GetComponent<ResourceInfoLabel>();
         label.SetText(prefix + amount);

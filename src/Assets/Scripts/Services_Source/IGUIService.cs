@@ -26,6 +26,8 @@ public interface IGUIService {
 
     void ShowResourceInfoLabelAtTransform(INGAME_RESOURCE_TYPE type, int amount, Transform target, string prefix);
 
+    void ShowResourceInfoLabelAtTransform(INGAME_RESOURCE_TYPE type, int amount, Transform target, string prefix, Vector2 offset);
+
     IconGrid ShowWorkerIconGrid(Transform target, Vector2 offset);
 
     void HideWorkerIconGrid(IconGrid grid);

@@ -21,7 +21,7 @@ public class MapHunter : MonoBehaviour {
 	public float huntDelay=2;
 
 	void Update() {
-		if(!huntInitiated && !isCloseEnough(epsilon)){
+		if(target!=null && !huntInitiated && !isCloseEnough(epsilon)){
 			huntInitiated=true;
 			StartCoroutine(InitiateHunt());
 		}

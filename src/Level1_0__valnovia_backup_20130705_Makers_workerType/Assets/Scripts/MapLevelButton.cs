@@ -59,7 +59,7 @@ public class MapLevelButton : MonoBehaviour {
 	/// The ToolTipWindow to refresh.
 	/// </param>
 	void RefreshToolTipWindow(Transform tTW){
-		float devTime=float.Parse(DataProvider.Lvls.GetValue("developersTimeLvl"+levelIndex));
+		float devTime=float.Parse(DataProvider.Lvls.GetValue("developersTimeLvl"+levelIndex), System.Globalization.CultureInfo.InvariantCulture);
 		string devName=DataProvider.Lvls.GetValue("developersNameLvl"+levelIndex);
 		
 		LevelResult previousResult=Player.Instance.GetLevelResult(levelIndex);

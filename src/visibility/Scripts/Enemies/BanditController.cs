@@ -74,6 +74,7 @@ public class BanditController : MonoBehaviour
 
     void Stop_Fight()
     {
+        StopAllCoroutines();
         attacking = false;
         anim.SetBool(FightID, false);
     }
@@ -100,11 +101,13 @@ public class BanditController : MonoBehaviour
 
     void Stop_Idle()
     {
+        StopAllCoroutines();
         idling = false;
     }
 
     public void PlayAnim_Die()
     {
+        StopAllCoroutines();
         anim.SetTrigger(DieID);
     }
 }

@@ -60,7 +60,15 @@ public class GraphWalkerSmooth : MonoBehaviour
 	public bool Stop
 	{
 		get { return stop; }
-		set { stop = value; }
+		set
+		{
+			stop = value;
+			if (stop)
+			{
+				iTween.Stop(gameObject);
+				if (GraphWalkerStoppedEvent != null) GraphWalkerStoppedEvent();
+			}
+		}
 	}
 
 	public GraphVertex ActualVertex
@@ -79,6 +87,7 @@ public class GraphWalkerSmooth : MonoBehaviour
 		}
 		// Find path
 		FindPath();
+		if (path2 == null) return;
 
 		Stop = false;
 		firstNeighbour = true;
@@ -136,6 +145,7 @@ public class GraphWalkerSmooth : MonoBehaviour
 		if (actual == null)
 		{
 			Debug.LogWarning("Can't find way");
+			path2 = null;
 			return;
 		}
 		path = new List<GraphVertex>();

@@ -43,6 +43,7 @@ public class TimeStealingBandit : MonoBehaviour {
 
 	IEnumerator DijkstraRequestDoneCoroutine() {
 		if (Bandit.rSource.Vertex.Reachable && !Bandit.rSource.Vertex.Blocking) {
+			NotificationCenter.DefaultCenter.RemoveObserver(this.gameObject, "DijkstraRequestDone", true);
 			yield return new WaitForSeconds(1f);
 			Bandit.GoAndSteal();
 			yield return 0;

@@ -87,8 +87,14 @@ public class HuntWalkerMicroAction : AbstractWorkerMicroAction
 	{
 		this.myWalker.GraphWalkerFinishedEvent	-= this.Done;
 		GameObject.Destroy(cChecker);
-		this.myWalker.GraphWalkerStoppedEvent += TriggerWorkerMicroActionStopped;
+		this.myWalker.GraphWalkerStoppedEvent += Stopped;
 		this.myWalker.Stop	= true;
+	}
+
+	private void Stopped()
+	{
+		this.myWalker.GraphWalkerStoppedEvent -= Stopped;
+		TriggerWorkerMicroActionStopped();
 	}
 
 	private void TargetCaught()

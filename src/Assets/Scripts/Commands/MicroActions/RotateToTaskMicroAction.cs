@@ -55,6 +55,7 @@ public class RotateToTaskMicroAction : AbstractWorkerMicroAction
 	{
 		mFactor						= 0f;
 		Vector3 relativePos 		= targetTransform.position - myTransform.position;
+		desiredRotation				= myTransform.rotation;
 		if (relativePos.sqrMagnitude > 0)
 		{
 			desiredRotation = Quaternion.LookRotation(relativePos);

@@ -78,12 +78,21 @@ public class WalkWorkerMicroAction : AbstractWorkerMicroAction
 	}
 
 	/// <summary>
+	/// Raises the stopped event. Called when graphwalker has stopped walking.
+	/// </summary>
+	private void Stopped()
+	{
+		this.walker.GraphWalkerStoppedEvent		-= this.Stopped;
+		TriggerWorkerMicroActionStopped();
+	}
+
+	/// <summary>
 	/// Stop this microaction.
 	/// </summary>
 	public override void Stop()
 	{
 		this.walker.GraphWalkerFinishedEvent	-= this.Done;
-		this.walker.GraphWalkerStoppedEvent		+= TriggerWorkerMicroActionStopped;
+		this.walker.GraphWalkerStoppedEvent		+= this.Stopped;
 		this.walker.Stop						= true;
 	}
 }

@@ -14,6 +14,12 @@ public class EnableAfterDialog : MonoBehaviour
     }
 
 
+    void OnEnable()
+    {
+        NotificationCenter.DefaultCenter.AddObserver(gameObject, "DialogIsOver");
+    }
+
+
     void OnDisable()
     {
         NotificationCenter.DefaultCenter.RemoveObserver(gameObject, "DialogIsOver");

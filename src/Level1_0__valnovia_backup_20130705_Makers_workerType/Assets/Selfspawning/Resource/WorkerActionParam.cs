@@ -47,6 +47,11 @@ public class WorkerActionParam : MonoBehaviour {
 		NotificationCenter.DefaultCenter.AddObserver(this.gameObject, "FastHarvestSpellEnded");
 	}
 	
+	void OnEnable() {
+		NotificationCenter.DefaultCenter.AddObserver(this.gameObject, "FastHarvestSpellStarted");
+		NotificationCenter.DefaultCenter.AddObserver(this.gameObject, "FastHarvestSpellEnded");
+	}
+	
 	void OnDisable() {
 		NotificationCenter.DefaultCenter.RemoveObserver(this.gameObject, "FastHarvestSpellStarted");
 		NotificationCenter.DefaultCenter.RemoveObserver(this.gameObject, "FastHarvestSpellEnded");

@@ -84,6 +84,16 @@ public class ResourceSpawnPoint : MonoBehaviour {
 		}
 	}
 
+	// Registering again when enabled again.
+	void OnEnable() {
+		NotificationCenter.DefaultCenter.AddObserver(gameObject, "LevelControlRequestSourceHidden");
+
+		if(fastHarvestSpellEffect) {
+			NotificationCenter.DefaultCenter.AddObserver(this.gameObject, "FastHarvestSpellStarted");
+			NotificationCenter.DefaultCenter.AddObserver(this.gameObject, "FastHarvestSpellEnded");
+		}
+	}
+
 	// Unregistering from notifications.
 	void OnDisable() {
 		NotificationCenter.DefaultCenter.RemoveObserver(gameObject, "LevelControlRequestSourceHidden");

@@ -10,6 +10,10 @@ public class ConditionPurgeEvilLands : AbstractCondition {
 		NotificationCenter.DefaultCenter.AddObserver(this.gameObject, "EvilLandPurged");
 	}
 	
+	private void OnEnable() {
+		NotificationCenter.DefaultCenter.AddObserver(this.gameObject, "EvilLandPurged");
+	}
+	
 	private void OnDisable() {
 		NotificationCenter.DefaultCenter.RemoveObserver(this.gameObject, "EvilLandPurged");
 	}

@@ -82,6 +82,7 @@ public class LookAtTweener : MonoBehaviour
 	{
 		mFactor = 0;
 		Vector3 desired = Target - From;
+		desiredRotation = mTrans.rotation;
 		if (desired.sqrMagnitude > 0f)
 			desiredRotation = Quaternion.LookRotation(desired);
 		

@@ -62,7 +62,7 @@ public class PositionTweener : MonoBehaviour
 		// this needs to be done in reset, becasue from and to wouldn't be set
 		distance = Vector3.Distance(from, to);
 		
-		speedDistanceRatio = speed / distance;
+		speedDistanceRatio = distance > 0f ? speed / distance : float.MaxValue;
 		this.enabled = true;
 	}
 		

@@ -10,6 +10,12 @@ public class StarMoneyLabel : MonoBehaviour
             gameObject, "StarMoneyChanged");
     }
 
+    void OnEnable()
+    {
+        NotificationCenter.DefaultCenter.AddObserver(
+            gameObject, "StarMoneyChanged");
+    }
+
     void OnDisable()
     {
         NotificationCenter.DefaultCenter.RemoveObserver(

@@ -8,6 +8,7 @@ public class DisableAllRequestsButOneBanditTutorial : MonoBehaviour {
 		GameObject bandit = GameObject.FindGameObjectWithTag("Bandit");
 		if (bandit == null) {
 			Debug.LogError("DisableAllRequestsButOneBanditTutorial - No bandit found");
+			return;
 		}
 		
 		LevelControlRequestSource disabledSource = bandit.GetComponentInChildren<LevelControlRequestSource>();

@@ -7,6 +7,7 @@ public class FocusSpotOneBanditTutorial : MonoBehaviour {
 		GameObject bandit = GameObject.FindGameObjectWithTag("Bandit");
 		if (bandit == null) {
 			Debug.LogError("FocusSpotOneBanditTutorial - No bandit found");
+			return;
 		}
 		FocusSpotTutorial focus = GetComponent<FocusSpotTutorial>();
 		focus.target = bandit.transform;
