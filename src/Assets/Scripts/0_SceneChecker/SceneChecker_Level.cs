@@ -9,7 +9,7 @@ public class SceneChecker_Level : AbstractSceneChecker {
 	}
 
 	private bool CheckGraphConnectness(){
-		Graph graph = Object.FindObjectOfType<Graph> () as Graph;
+		Graph graph = Object.FindObjectOfType<Graph> ();
 		if(graph == null){
 			CheckedMessage = "No graph found!";
 			return false;
@@ -22,7 +22,7 @@ public class SceneChecker_Level : AbstractSceneChecker {
 	}
 
 	private bool CheckLevelLight(){
-		LevelLight levelLight = Object.FindObjectOfType<LevelLight>() as LevelLight;
+		LevelLight levelLight = Object.FindObjectOfType<LevelLight>();
 		if(levelLight == null){
 			CheckedMessage = "No LeveLight found!";
 			return false;

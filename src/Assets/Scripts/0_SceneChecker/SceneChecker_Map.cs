@@ -11,7 +11,7 @@ public class SceneChecker_Map : AbstractSceneChecker {
 	}
 
 	private bool CheckMapButtons(){
-		MapLevelButton[] levelButtonList = Object.FindObjectsOfType<MapLevelButton>() as MapLevelButton[];
+		MapLevelButton[] levelButtonList = Object.FindObjectsOfType<MapLevelButton>();
 		if(levelButtonList.Length != levelCount){
 			CheckedMessage = "Number of MapLevelButtons is " + levelButtonList.Length + ". It should be " + levelCount;
 			return false;

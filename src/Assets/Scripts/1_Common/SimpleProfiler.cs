@@ -11,9 +11,9 @@ public class SimpleProfiler: MonoBehaviour
 	public static SimpleProfiler Instance {
 		get {
 			if(instance == null){
-				GameObject bladeObj = new GameObject("SimpleProfiler");
-				instance = bladeObj.AddComponent<SimpleProfiler>();
-				DontDestroyOnLoad (bladeObj);
+				GameObject profilerObj = new GameObject("SimpleProfiler");
+				instance = profilerObj.AddComponent<SimpleProfiler>();
+				DontDestroyOnLoad (profilerObj);
 			}
 			return instance;
 		}

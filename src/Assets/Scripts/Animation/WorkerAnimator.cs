@@ -41,11 +41,11 @@ public class WorkerAnimator : MonoBehaviour
 	private WORKER_ANIMATION_TYPE lastAnimType;
 
 	private void OnEnable()	{
-		NotificationCenter.DefaultCenter.AddObserver(base.gameObject, "GameSpeedSet");		
+		NotificationCenter.DefaultCenter.AddObserver(gameObject, "GameSpeedSet");		
 	}
 	
 	void OnDisable()	{
-		NotificationCenter.DefaultCenter.RemoveObserver(base.gameObject, "GameSpeedSet");
+		NotificationCenter.DefaultCenter.RemoveObserver(gameObject, "GameSpeedSet");
 	}
 
 	private void GameSpeedSet()	{
@@ -88,7 +88,7 @@ public class WorkerAnimator : MonoBehaviour
 		Anim(walkClip,		WrapMode.Loop,	walkSpeed * walkSpeedModifier * gameSpeed);
 		
 		gameSpeedSensitiveAnim = true;
-		base.SendMessage("WalkAnimPlayed", SendMessageOptions.DontRequireReceiver);
+		SendMessage("WalkAnimPlayed", SendMessageOptions.DontRequireReceiver);
 	}
 	
 	private void CollectAnim()	{	Anim(collectClip,	WrapMode.Once,	collectSpeed);	gameSpeedSensitiveAnim = false;	}

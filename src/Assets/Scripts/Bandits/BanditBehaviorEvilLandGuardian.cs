@@ -37,7 +37,7 @@ public class BanditBehaviorEvilLandGuardian : BanditBehavior
 
 	public override void TimeStolen ()
 	{
-		global::Bandit.lastTimeAmountStolen = Bandit.timeToSteal;
+		Bandit.lastTimeAmountStolen = Bandit.timeToSteal;
 		SendMessage("TimeStolenBandit", SendMessageOptions.DontRequireReceiver);
 		NotificationCenter.DefaultCenter.PostNotification (NotificationCenter.Notification.Create (gameObject, "BanditStoleTime"));
 		Bandit.rSource.CancelRequestSource();

@@ -65,7 +65,7 @@ public class ToolTip : MonoBehaviour
 		StartCoroutine( OnTapCoroutine() );
 	}
 
-	private System.Collections.IEnumerator OnTapCoroutine()
+	private IEnumerator OnTapCoroutine()
 	{
 		yield return new WaitForSeconds( 0.05f );
 

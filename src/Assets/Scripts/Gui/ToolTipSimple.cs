@@ -6,7 +6,7 @@ public class ToolTipSimple : MonoBehaviour
 	private Transform toolTipWindow;
 
 	public delegate void OnRefreshToolTip( Transform ttW );
-	public ToolTipSimple.OnRefreshToolTip toolTipWindowRefresher;
+	public OnRefreshToolTip toolTipWindowRefresher;
 
 	public Vector2 offset;
 

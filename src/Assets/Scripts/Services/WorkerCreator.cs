@@ -47,7 +47,7 @@ public class WorkerCreator : IWorkerCreatorService, IBanditCreatorService {
     public Worker CreateWorker(GraphVertex actualVertex) {
         Transform t = PoolManager.Pools["Workers"].Spawn(ObjectManager.Prefabs.worker);
         t.position = ObjectManager.Shack.Vertex.transform.position;
-        Worker worker = t.GetComponent<Worker>() as Worker;
+        Worker worker = t.GetComponent<Worker>();
         worker.Type = WORKER_TYPE.WORKER;
         worker.Walker.ActualVertex = actualVertex;
         worker.HomeVertex = ObjectManager.Shack.Vertex;
@@ -61,7 +61,7 @@ public class WorkerCreator : IWorkerCreatorService, IBanditCreatorService {
     public Worker CreateTroll(GraphVertex actualVertex) {
         Transform t = PoolManager.Pools["Workers"].Spawn(ObjectManager.Prefabs.troll);
         t.position = ObjectManager.Shack.Vertex.transform.position;
-        Worker worker = t.GetComponent<Worker>() as Worker;
+        Worker worker = t.GetComponent<Worker>();
         worker.Type = WORKER_TYPE.TROLL;
         worker.Walker.ActualVertex = actualVertex;
         worker.HomeVertex = ObjectManager.Shack.Vertex;
@@ -84,8 +84,7 @@ public class WorkerCreator : IWorkerCreatorService, IBanditCreatorService {
     public Bandit CreateBandit(GameObject prefab) {
         Transform t = (Object.Instantiate(prefab) as GameObject).transform;
         t.localPosition = Vector3.zero;
-        Bandit bandit = t.GetComponent<Bandit>() as Bandit;
-        return bandit;
+        return t.GetComponent<Bandit>();
     }
 
     #endregion

@@ -56,7 +56,7 @@ public class HuntWalkerMicroAction : AbstractWorkerMicroAction
 	/// </summary>
 	public override void Perform()
 	{
-		cChecker					= (myWalker.gameObject.AddComponent<CollisionChecker>() as CollisionChecker);
+		cChecker					= myWalker.gameObject.AddComponent<CollisionChecker>();
 		cChecker.hunter				= this;
 		
 		this.myWalker.GraphWalkerFinishedEvent += this.Done;
