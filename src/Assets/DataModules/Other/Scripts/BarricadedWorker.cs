@@ -70,7 +70,7 @@ public class BarricadedWorker : MonoBehaviour {
 
 	private void Anim(AnimationClip clip) {
 		anim.clip = clip;
-		anim.wrapMode = UnityEngine.WrapMode.Loop;
+		anim.wrapMode = WrapMode.Loop;
 		anim.CrossFade(clip.name, 0.3f);
 	}
 }

@@ -8,10 +8,10 @@ public class Tavern : MonoBehaviour {
 	}
 
 	private void WorkFinishedMessage() {
-		StartCoroutine(MintUpgradedCoroutine());
+		StartCoroutine(TavernUpgradedCoroutine());
 	}
 
-	private IEnumerator MintUpgradedCoroutine(){
+	private IEnumerator TavernUpgradedCoroutine(){
 		yield return new WaitForSeconds(0.5f);
 		NotificationCenter.DefaultCenter.PostNotification(NotificationCenter.Notification.Create(gameObject, "TavernUpgraded"));
 	}

@@ -8,10 +8,10 @@ public class Woodcutter : MonoBehaviour {
 	}
 
 	private void WorkFinishedMessage() {
-		StartCoroutine(MintUpgradedCoroutine());
+		StartCoroutine(WoodcutterUpgradedCoroutine());
 	}
 
-	private IEnumerator MintUpgradedCoroutine(){
+	private IEnumerator WoodcutterUpgradedCoroutine(){
 		yield return new WaitForSeconds(0.5f);
 		NotificationCenter.DefaultCenter.PostNotification(NotificationCenter.Notification.Create(gameObject, "WoodcutterUpgraded"));
 	}
