@@ -23,13 +23,13 @@ public class BanditBehaviorCommonFlee : BanditBehavior
 		t.position = this.transform.position;
 		entangleEffect = t.GetComponent<EntangleEffectController>();
 		
-		base.PauseBanditAction();
+		PauseBanditAction();
 	}
 
 	void MotherNatureAidSpellEnded(NotificationCenter.Notification n)
 	{
 		HideEntangleEffect();
-		base.UnpauseBanditAction();
+		UnpauseBanditAction();
 	}
 	
 	void HideEntangleEffect()
@@ -86,7 +86,7 @@ public class BanditBehaviorCommonFlee : BanditBehavior
 
 	public override void TimeStolen ()
 	{
-		global::Bandit.lastTimeAmountStolen = Bandit.timeToSteal;
+		Bandit.lastTimeAmountStolen = Bandit.timeToSteal;
 		SendMessage("TimeStolenBandit", SendMessageOptions.DontRequireReceiver);
 		NotificationCenter.DefaultCenter.PostNotification (NotificationCenter.Notification.Create (gameObject, "BanditStoleTime"));
 		Bandit.rSource.CancelRequestSource();

@@ -5,12 +5,12 @@ public class GUILoader : MonoBehaviour
 {
     
     public string guiSceneName = string.Empty;
-	public bool @async = true;
+	public bool async = true;
     
     // Use this for initialization
     IEnumerator Start ()
 	{
-		if (@async == false)
+		if (async == false)
 		{
 			//NOT a free feature
 			Application.LoadLevelAdditive(guiSceneName);

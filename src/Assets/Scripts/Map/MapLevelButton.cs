@@ -64,13 +64,13 @@ public class MapLevelButton : MonoBehaviour {
 		
 		LevelResult previousResult=Player.Instance.GetLevelResult(levelIndex);
 		
-		string time1=previousResult.Finished?GameUtils.LvlTimeToString(previousResult.TimeScore):"---";
-		string time2=GameUtils.LvlTimeToString(devTime);
+		string playersTime=previousResult.Finished?GameUtils.LvlTimeToString(previousResult.TimeScore):"---";
+		string developersTime=GameUtils.LvlTimeToString(devTime);
 		
 		string title=Languages.Instance.GetLocalizedValue("tooltip_title_bestTimes")+" "+levelIndex;
 		
 		bool blink=previousResult.Finished?previousResult.TimeScore<devTime:false;
 		
-		tTW.GetComponent<ToolTipWindow>().RefreshBestTimes(title,Player.Instance.Name,time1,devName,time2,blink);
+		tTW.GetComponent<ToolTipWindow>().RefreshBestTimes(title,Player.Instance.Name,playersTime,devName,developersTime,blink);
 	}
 }

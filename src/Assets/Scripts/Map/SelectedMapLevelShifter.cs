@@ -15,10 +15,10 @@ public class SelectedMapLevelShifter : MonoBehaviour
 
     private void MapLevelButtonSelected()
     {
-        bool enabled = directionForward ?
+        bool canShift = directionForward ?
             MapManager.Instance.CanNextLevelBeSelected() :
             MapManager.Instance.CanPreviousLevelBeSelected();
 
-        button.isEnabled = enabled;
+        button.isEnabled = canShift;
     }
 }

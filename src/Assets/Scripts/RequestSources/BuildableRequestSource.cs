@@ -48,8 +48,8 @@ public class BuildableRequestSource : MonoBehaviour {
 		timeEvents = new TimerEvent[diff];
 		for (int i=0; i<maxLevel-actualLevel; i++) 
 		{
-			float timeOfSome = ((float)i+1)/(float)diff;
-    		TimerEvent tEvent = TimerEvent.Ratio(timeOfSome, buildingTimer);
+			float ratio = ((float)i+1)/(float)diff;
+    		TimerEvent tEvent = TimerEvent.Ratio(ratio, buildingTimer);
 			tEvent.TimeEventOccured += new Timer.TimeDelegate(TimeEventOccured);
 			timeEvents[i] = tEvent;
 		}

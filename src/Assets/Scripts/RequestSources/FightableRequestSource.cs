@@ -21,9 +21,7 @@ public class FightableRequestSource : MonoBehaviour {
 	
 	private void OnTaskStarted()
 	{
-		System.Collections.Generic.IList<Worker> workers = RSource.GetWorkingWorkers();
-		Worker worker =  workers[0];
-		bandit.FightTroll(worker, RSource);
+		bandit.FightTroll(RSource.GetWorkingWorkers()[0], RSource);
 	}
 	
 	

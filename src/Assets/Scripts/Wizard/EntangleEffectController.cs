@@ -8,37 +8,37 @@ public class EntangleEffectController : MonoBehaviour {
     public string endAnimName;
     public ParticleEmitter[] oneShots;
     public ParticleEmitter[] permanents;
-    private Timer timer1;
+    private Timer startTimer;
     public float startDuration = 1f;
-    private Timer timer2;
+    private Timer idleTimer;
     public float idleDuration = 1f;
-    private Timer timer3;
+    private Timer endTimer;
     public float endDuration = 1f;
 
     private void Awake() {
-        timer1 = new Timer();
-        timer1.Time = startDuration;
-        timer1.AutoOff = true;
-        timer1.TimeIsUpEvent += MakeIdle;
-        timer1.Active = false;
+        startTimer = new Timer();
+        startTimer.Time = startDuration;
+        startTimer.AutoOff = true;
+        startTimer.TimeIsUpEvent += MakeIdle;
+        startTimer.Active = false;
 
-        timer2 = new Timer();
-        timer2.Time = idleDuration;
-        timer2.AutoOff = true;
-        timer2.TimeIsUpEvent += MakeEnd;
-        timer2.Active = false;
+        idleTimer = new Timer();
+        idleTimer.Time = idleDuration;
+        idleTimer.AutoOff = true;
+        idleTimer.TimeIsUpEvent += MakeEnd;
+        idleTimer.Active = false;
 
-        timer3 = new Timer();
-        timer3.Time = endDuration;
-        timer3.AutoOff = true;
-        timer3.TimeIsUpEvent += Despawn;
-        timer3.Active = false;
+        endTimer = new Timer();
+        endTimer.Time = endDuration;
+        endTimer.AutoOff = true;
+        endTimer.TimeIsUpEvent += Despawn;
+        endTimer.Active = false;
     }
 
     private void Update() {
-        timer1.Update(Services.SpellTime.tpf);
-        timer2.Update(Services.SpellTime.tpf);
-        timer3.Update(Services.SpellTime.tpf);
+        startTimer.Update(Services.SpellTime.tpf);
+        idleTimer.Update(Services.SpellTime.tpf);
+        endTimer.Update(Services.SpellTime.tpf);
     }
 
     private void OnEnable() {
@@ -71,21 +71,21 @@ public class EntangleEffectController : MonoBehaviour {
     }
 
     private void MakeStart() {
-        timer1.ResetTime();
-        timer1.Active = true;
+        startTimer.ResetTime();
+        startTimer.Active = true;
         anim.CrossFade(startAnimName);
     }
 
     private void MakeIdle() {
-        timer2.ResetTime();
-        timer2.Active = true;
+        idleTimer.ResetTime();
+        idleTimer.Active = true;
         anim.CrossFade(idleAnimName);
 	}
 
     private void MakeEnd() {
-        if (!timer3.Active) {
-            timer3.ResetTime();
-            timer3.Active = true;
+        if (!endTimer.Active) {
+            endTimer.ResetTime();
+            endTimer.Active = true;
             anim.CrossFade(endAnimName);
         
             StartCoroutine(EnablePermanentsCoroutine(false, 0.1f));
@@ -97,8 +97,8 @@ public class EntangleEffectController : MonoBehaviour {
     }
 
     public void HideEffect() {
-        timer1.Active = false;
-        timer2.Active = false;
+        startTimer.Active = false;
+        idleTimer.Active = false;
         MakeEnd();
     }
 }

@@ -5,16 +5,12 @@ using UnityEngine;
 /// </summary>
 public class WorkerMasterCameraController : MonoBehaviour
 {
-	public WorkerMasterCameraController()
-	{
-	}
-	
 	/// <summary>
 	/// Freeze Camera Rig
 	/// </summary>
 	private void FreezeCameraRig()
 	{
-		base.SendMessage("FreezeCamera", SendMessageOptions.DontRequireReceiver);
+		SendMessage("FreezeCamera", SendMessageOptions.DontRequireReceiver);
 	}
 	
 	/// <summary>
@@ -22,7 +18,7 @@ public class WorkerMasterCameraController : MonoBehaviour
 	/// </summary>
 	private void ReleaseCameraRig()
 	{
-		base.SendMessage("ReleaseCamera", SendMessageOptions.DontRequireReceiver);
+		SendMessage("ReleaseCamera", SendMessageOptions.DontRequireReceiver);
 	}
 	
 	// Use this for initialization

@@ -11,12 +11,12 @@ public class DisableAllRequestsButOneBanditTutorial : MonoBehaviour {
 			return;
 		}
 		
-		LevelControlRequestSource disabledSource = bandit.GetComponentInChildren<LevelControlRequestSource>();
-		if (disabledSource == null) {
+		LevelControlRequestSource exceptionSource = bandit.GetComponentInChildren<LevelControlRequestSource>();
+		if (exceptionSource == null) {
 			Debug.LogError("DisableAllRequestsButOneBanditTutorial - Bandit has no LevelControlRequestSource");
 		}
 		DisableRequestsTutorial disable = GetComponent<DisableRequestsTutorial>();
-		disable.disableException = disabledSource;
+		disable.disableException = exceptionSource;
 		
 		disable.DisableControl();
 	}

@@ -16,7 +16,7 @@ public class GraphWalkerSmooth : MonoBehaviour
 	GraphVertex actualFrom;
 	GraphVertex actualTo;
 	List<GraphVertex> path;
-	Vector3[] path2;
+	Vector3[] pathPoints;
 	bool stop = false;
 	GraphVertex actualVertex;
 	bool firstNeighbour;
@@ -87,13 +87,13 @@ public class GraphWalkerSmooth : MonoBehaviour
 		}
 		// Find path
 		FindPath();
-		if (path2 == null) return;
+		if (pathPoints == null) return;
 
 		Stop = false;
 		firstNeighbour = true;
 		iTween.MoveTo(gameObject,
 			iTween.Hash(
-				"path", path2,
+				"path", pathPoints,
 			"time", 100 / Speed,
 			"orienttopath", true,
 			"oncompletetarget", gameObject,
@@ -145,7 +145,7 @@ public class GraphWalkerSmooth : MonoBehaviour
 		if (actual == null)
 		{
 			Debug.LogWarning("Can't find way");
-			path2 = null;
+			pathPoints = null;
 			return;
 		}
 		path = new List<GraphVertex>();
@@ -155,10 +155,10 @@ public class GraphWalkerSmooth : MonoBehaviour
 			actual = actual.Predecessor;
 		} while (actual != null);
 
-		path2 = new Vector3[path.Count];
+		pathPoints = new Vector3[path.Count];
 		for (int i = 0; i < path.Count; i++)
 		{
-			path2[i] = path[i].transform.position;
+			pathPoints[i] = path[i].transform.position;
 		}
 	}
 

@@ -39,14 +39,14 @@ public class IdleWaitAndGoHomeAction : AbstractWorkerAction
 		// add microactions 
 		WaitWorkerMicroAction wait01	= WaitWorkerMicroAction.Time(0.1f);
 		ShowHideWorkerMicroAction show	= ShowHideWorkerMicroAction.Show(this.Worker);
-		IdleWorkerMicroAction idle01	= IdleWorkerMicroAction.Idle(this.Worker);
+		IdleWorkerMicroAction idle	= IdleWorkerMicroAction.Idle(this.Worker);
 		IdleWorkerMicroAction nonIdle	= IdleWorkerMicroAction.NonIdle(this.Worker);	
 		
 		WorkerAnimationMicroAction idleAnim			= WorkerAnimationMicroAction.FromAminationType(this.Worker, WORKER_ANIMATION_TYPE.IDLE);
 		
-		WaitWorkerMicroAction waitSomta0505s		= WaitWorkerMicroAction.RandomTime(delay, 0.5f);
+		WaitWorkerMicroAction waitDelay		= WaitWorkerMicroAction.RandomTime(delay, 0.5f);
 		WorkerAnimationMicroAction walkAnim			= WorkerAnimationMicroAction.FromAminationType(this.Worker, WORKER_ANIMATION_TYPE.WALK);
-		WalkWorkerMicroAction walk3					= WalkWorkerMicroAction.FromActualTo(this.GraphWalker, this.Worker.HomeVertex);
+		WalkWorkerMicroAction walkHome					= WalkWorkerMicroAction.FromActualTo(this.GraphWalker, this.Worker.HomeVertex);
 		ShowHideWorkerMicroAction hide				= ShowHideWorkerMicroAction.Hide(this.Worker);
 		
 		// add these to your queue:
@@ -58,12 +58,12 @@ public class IdleWaitAndGoHomeAction : AbstractWorkerAction
 		}
 		else
 		{
-			AddMicroAction(idle01);
+			AddMicroAction(idle);
 		}
 		AddMicroAction(idleAnim);
-		AddMicroAction(waitSomta0505s);
+		AddMicroAction(waitDelay);
 		AddMicroAction(walkAnim);
-		AddMicroAction(walk3);
+		AddMicroAction(walkHome);
 		AddMicroAction(hide);
 	}
 
