@@ -220,7 +220,7 @@ public static partial class Scenes {
         Add<RingSelectable>(tree);
 
         GameObject rock = Obj("Rock", level);
-        LevelControlRequestSource rockSource = Source(rock, v[4], RESOURCE_TYPE.MINABLE_ITEM, WORKER_ACTION_TYPE.MINE_EASY, Res(food: 1), Res(gold: 5));
+        Source(rock, v[4], RESOURCE_TYPE.MINABLE_ITEM, WORKER_ACTION_TYPE.MINE_EASY, Res(food: 1), Res(gold: 5));
         rock.GetComponent<MinableRequestSource>().minableAmount = 10;
         rock.GetComponent<WorkerHandlerRequestSource>().cancellable = true;
         VisageChanger rockVisage = Visages(rock, "Small", "Big");
@@ -638,7 +638,7 @@ public static partial class Scenes {
         PlayMakerFSM fsm = Add<PlayMakerFSM>(summary);
         fsm.startState = "Init";
         string[] steps = { "Init", "ShowBackground", "ShowNowTime", "ShowAllTimes", "ShowBeaten", "ShowButtonAndStar", "ShowAll", "ReadyToClose", "Closed" };
-        System.Type[] behaviours = { typeof(LvlSummaryStateInit), typeof(LvlSummaryStateShowBackground), typeof(LvlSummaryStateShowNowTime), typeof(LvlSummaryStateShowAllTimes),
+        Type[] behaviours = { typeof(LvlSummaryStateInit), typeof(LvlSummaryStateShowBackground), typeof(LvlSummaryStateShowNowTime), typeof(LvlSummaryStateShowAllTimes),
             typeof(LvlSummaryStateShowBeaten), typeof(LvlSummaryStateShowButtonAndStar), typeof(LvlSummaryStateShowAll), typeof(LvlSummaryStateReadyToClose), typeof(LvlSummaryStateClosed) };
         for (int i = 0; i < steps.Length; i++) {
             Behaviour state = (Behaviour) summary.AddComponent(behaviours[i]);

@@ -88,7 +88,7 @@ public static partial class Scenes {
     /// The second main menu: MMManager and its GUI on one object, panels for players, options and credits.
     private static void MM() {
         GameObject mm = Obj("MM");
-        MMManager manager = Add<MMManager>(mm);
+        Add<MMManager>(mm);
         MM_GUI_Manager gui = Add<MM_GUI_Manager>(mm);
         gui.welcomeLabel = Label(mm, "Welcome", "");
         gui.playBtn = Button<UIImageButton>(mm, "Play", mm, "PlayTapped");

@@ -21,9 +21,9 @@ public static partial class Scenes {
 
     /// A gear button for each value of the item's enum: locked, its collider takes the long press
     /// that shows the stars it needs; unlocked, its button takes the tap that puts it on.
-    private static void GearButtons(GameObject gui, string gear, Type values, Transform unlockTip) {
+    private static void GearButtons(GameObject gui, string gear, Type gearEnum, Transform unlockTip) {
         GameObject group = Obj(gear, gui);
-        foreach (object value in Enum.GetValues(values)) {
+        foreach (object value in Enum.GetValues(gearEnum)) {
             GameObject go = Obj(value.ToString(), group);
             SalonGearButtonVisual visual = Add<SalonGearButtonVisual>(go);
             visual.background = Sprite(Obj("Background", go), "gearSlot").GetComponent<UISprite>();

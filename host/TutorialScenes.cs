@@ -189,9 +189,9 @@ public static partial class Scenes {
         flag.despawner = unflag;
         SAS_Wait wait = Action<SAS_Wait>(show.gameObject, "Wait");
         wait.time = 3f;
-        SAS_SendMessage look = Action<SAS_SendMessage>(show.gameObject, "RefreshFlower");
-        look.target = map.transform.Find("Levels/Level1").gameObject;
-        look.methodName = "RefreshVisage";
+        SAS_SendMessage refreshFlower = Action<SAS_SendMessage>(show.gameObject, "RefreshFlower");
+        refreshFlower.target = map.transform.Find("Levels/Level1").gameObject;
+        refreshFlower.methodName = "RefreshVisage";
         SAS_EnableObject off = Action<SAS_EnableObject>(show.gameObject, "TipOff");
         off.objectToEnable = tip;
         off.shouldEnable = false;
@@ -199,7 +199,7 @@ public static partial class Scenes {
         playOn.button = playOff.button;
         SAS_EnableButton_NGUI rightOn = Action<SAS_EnableButton_NGUI>(show.gameObject, "RightOn");
         rightOn.button = rightOff.button;
-        show.queue = new Abstract_SAS_ScriptAction[] { playOff, rightOff, on, effects, enterable, confetti, flag, wait, unconfetti, unflag, look, off, playOn, rightOn };
+        show.queue = new Abstract_SAS_ScriptAction[] { playOff, rightOff, on, effects, enterable, confetti, flag, wait, unconfetti, unflag, refreshFlower, off, playOn, rightOn };
         start.action = show;
 
         GameObject cheats = Obj("Cheats", map);
