@@ -37,8 +37,6 @@ public class AudioController : MonoBehaviour {
         go.transform.parent = instance.transform;
         AudioObject ao = go.AddComponent<AudioObject>();
         ao.audioID = audioID;
-        ao.item = item;
-        ao.volume = volume;
         ao.endsAt = item.loop ? float.MaxValue : Time.realtimeSinceStartup + delay + item.length - startTime;
         return ao;
     }
@@ -76,8 +74,6 @@ public class AudioObject : MonoBehaviour {
 
     public AudioEventDelegate completelyPlayedDelegate;
     public string audioID;
-    internal AudioItem item;
-    internal float volume;
     internal float endsAt;
     private bool stopped;
 

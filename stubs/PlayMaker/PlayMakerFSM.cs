@@ -1,6 +1,6 @@
 // Stand-in for PlayMaker: a PlayMakerFSM holds an Fsm of named states and transitions; Event(name)
-// moves it along a transition; entering a state activates that state's object and enables its
-// component, leaving it disables the component; a state with a wait sends itself "FINISHED" once
+// moves it along a transition; entering a state enables its component, leaving it disables
+// the component; a state with a wait sends itself "FINISHED" once
 // that time has passed (PlayMaker's Wait action). States and transitions are scene content.
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +10,6 @@ namespace HutongGames.PlayMaker {
     public class FsmState {
         public string name;
         public Behaviour component;
-        public GameObject activate;
         public float wait;
     }
 
@@ -29,7 +28,6 @@ namespace HutongGames.PlayMaker {
             if (ActiveState != null && ActiveState.component != null) ActiveState.component.enabled = false;
             ActiveState = next;
             enteredAt = Time.time;
-            if (next.activate != null) next.activate.SetActive(true);
             if (next.component != null) {
                 next.component.enabled = false;
                 next.component.enabled = true;

@@ -88,7 +88,6 @@ namespace UnityEngine {
         }
 
         public void SetFloat(int id, float value) { floats[id] = value; }
-        public float GetFloat(int id) { return floats.TryGetValue(id, out float v) ? v : 0f; }
         public void SetBool(int id, bool value) { bools[id] = value; }
         public void SetTrigger(int id) { bools[id] = true; }
     }

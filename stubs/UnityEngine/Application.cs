@@ -43,7 +43,6 @@ namespace UnityEngine {
         public static float timeScale { get; set; } = 1f;
         public static float realtimeSinceStartup { get; internal set; }
         public static int frameCount { get; internal set; }
-        internal static float unscaledDelta;
     }
 
     public static class Debug {
@@ -53,11 +52,8 @@ namespace UnityEngine {
         }
 
         public static void Log(object message) { Write("", message, LogType.Log); }
-        public static void Log(object message, Object context) { Log(message); }
         public static void LogWarning(object message) { Write("warning: ", message, LogType.Warning); }
-        public static void LogWarning(object message, Object context) { LogWarning(message); }
         public static void LogError(object message) { Write("error: ", message, LogType.Error); }
-        public static void LogError(object message, Object context) { LogError(message); }
         public static void LogException(Exception e) { Write("exception: ", e, LogType.Exception); }
     }
 
@@ -140,8 +136,7 @@ namespace UnityEngine {
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute {
-        public Type m_Type0, m_Type1, m_Type2;
+        public Type m_Type0;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) { m_Type1 = requiredComponent2; }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour (Unity 4): the lifecycle messages,
-// enabled, coroutines, Invoke, and the component shortcuts (collider, camera, animation, ...).
+// enabled, coroutines, and the component shortcuts collider and particleSystem.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,14 +26,8 @@ namespace UnityEngine {
         }
 
         public Collider collider { get { return GetComponent<Collider>(); } }
-        public Camera camera { get { return GetComponent<Camera>(); } }
-        public Animation animation { get { return GetComponent<Animation>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public Light light { get { return GetComponent<Light>(); } }
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
         public T[] GetComponents<T>() where T : Component { return owner.GetComponents<T>(); }
         public T GetComponentInChildren<T>() where T : Component { return owner.GetComponentInChildren<T>(); }
@@ -41,11 +35,8 @@ namespace UnityEngine {
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return owner.GetComponentsInChildren<T>(includeInactive); }
 
         public void SendMessage(string methodName) { owner.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
         public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
-
-        public bool CompareTag(string t) { return owner.CompareTag(t); }
     }
 
     public class Behaviour : Component {
@@ -72,28 +63,8 @@ namespace UnityEngine {
             return co;
         }
 
-        public Coroutine StartCoroutine(string methodName) {
-            return StartCoroutine((IEnumerator) Messages.Find(GetType(), methodName).Invoke(this, null));
-        }
-
         public void StopAllCoroutines() {
             foreach (Coroutine co in coroutines.ToList()) co.Stop();
-        }
-
-        public void Invoke(string methodName, float time) {
-            Engine.Schedule(this, methodName, time);
-        }
-
-        public void CancelInvoke() {
-            Engine.CancelInvoke(this, null);
-        }
-
-        public void CancelInvoke(string methodName) {
-            Engine.CancelInvoke(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName) {
-            return Engine.IsInvoking(this, methodName);
         }
     }
 

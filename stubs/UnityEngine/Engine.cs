@@ -1,5 +1,5 @@
 // Stand-in for the Unity player's loop: the live objects, Awake/OnEnable/Start/Update/LateUpdate,
-// coroutines, Invoke, Destroy at the end of the frame, and scene loads handed to the host's SceneBuilder.
+// coroutines, Destroy at the end of the frame, and scene loads handed to the host's SceneBuilder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,13 +20,8 @@ namespace UnityEngine {
         private static int deferDepth;
         private static readonly List<Component> deferred = new List<Component>();
         private static readonly List<(Object obj, float at)> toDestroy = new List<(Object, float)>();
-        private static readonly List<Invocation> invocations = new List<Invocation>();
         private static readonly List<(string name, bool additive, AsyncOperation op)> loads = new List<(string, bool, AsyncOperation)>();
         private static readonly List<string> loaded = new List<string>();
-
-        private class Invocation {
-            public MonoBehaviour target; public string method; public float at;
-        }
 
         public static bool QuitRequested { get; internal set; }
 
@@ -80,18 +75,6 @@ namespace UnityEngine {
             toDestroy.Add((obj, Time.time + delay));
         }
 
-        internal static void Schedule(MonoBehaviour target, string method, float time) {
-            invocations.Add(new Invocation { target = target, method = method, at = Time.time + time });
-        }
-
-        internal static void CancelInvoke(MonoBehaviour target, string method) {
-            invocations.RemoveAll(i => i.target == target && (method == null || i.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour target, string method) {
-            return invocations.Any(i => i.target == target && i.method == method);
-        }
-
         internal static AsyncOperation RequestLoad(string name, bool additive) {
             AsyncOperation op = new AsyncOperation();
             loads.Add((name, additive, op));
@@ -129,7 +112,6 @@ namespace UnityEngine {
         public static void Shutdown() {
             foreach (GameObject root in Roots.Reverse()) DestroyNow(root);
             toDestroy.Clear();
-            invocations.Clear();
             loads.Clear();
             loaded.Clear();
             QuitRequested = false;
@@ -138,7 +120,6 @@ namespace UnityEngine {
 
         /// One frame of the player's loop, FrameTime seconds of real time.
         public static void Frame() {
-            Time.unscaledDelta = FrameTime;
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += FrameTime;
@@ -152,10 +133,6 @@ namespace UnityEngine {
             }
             foreach (MonoBehaviour b in AllBehaviours()) {
                 if (b.started && b.isEnabled && Object.Alive(b) && b.owner.activeInHierarchy) Messages.Call(b, "Update", null, false);
-            }
-            foreach (Invocation inv in invocations.Where(i => i.at <= Time.time).ToList()) {
-                invocations.Remove(inv);
-                if (Object.Alive(inv.target) && inv.target.owner.activeInHierarchy) Messages.Call(inv.target, inv.method, null, false);
             }
             Triggers();
             foreach (MonoBehaviour b in AllBehaviours()) {
@@ -220,10 +197,7 @@ namespace UnityEngine {
         private static void Teardown(Component comp) {
             if (comp.awoken && comp is Behaviour && ((Behaviour) comp).isEnabled && comp.owner.activeInHierarchy) Messages.Call(comp, "OnDisable", null, false);
             if (comp.awoken) Messages.Call(comp, "OnDestroy", null, false);
-            if (comp is MonoBehaviour) {
-                ((MonoBehaviour) comp).StopAllCoroutines();
-                CancelInvoke((MonoBehaviour) comp, null);
-            }
+            if (comp is MonoBehaviour) ((MonoBehaviour) comp).StopAllCoroutines();
             comp.destroyed = true;
         }
     }

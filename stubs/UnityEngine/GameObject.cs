@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.GameObject (Unity 4): components, activation with OnEnable/OnDisable,
-// SendMessage to public and private methods, Find by name or path, tags.
+// SendMessage to public and private methods, tags.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,11 +43,6 @@ namespace UnityEngine {
             get { return selfActive && !destroyed && (trans.parent == null || trans.parent.gameObject.activeInHierarchy); }
         }
 
-        public bool active {
-            get { return activeInHierarchy; }
-            set { SetActive(value); }
-        }
-
         public void SetActive(bool value) {
             if (value == selfActive) return;
             List<GameObject> subtree = Subtree();
@@ -69,15 +64,10 @@ namespace UnityEngine {
 
         public Camera camera { get { return GetComponent<Camera>(); } }
 
-        public bool CompareTag(string t) {
-            return tag == t;
-        }
-
         public Component AddComponent(Type type) {
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true)) {
-                foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 }) {
-                    if (needed != null && !needed.IsAbstract && GetComponent(needed) == null) AddComponent(needed);
-                }
+                Type needed = req.m_Type0;
+                if (!needed.IsAbstract && GetComponent(needed) == null) AddComponent(needed);
             }
             Component c = (Component) Activator.CreateInstance(type, true);
             Attach(c);
@@ -117,10 +107,6 @@ namespace UnityEngine {
             SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
         }
 
-        public void SendMessage(string methodName, object value) {
-            SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
         public void SendMessage(string methodName, SendMessageOptions options) {
             SendMessage(methodName, null, options);
         }
@@ -135,13 +121,6 @@ namespace UnityEngine {
             if (!received && options == SendMessageOptions.RequireReceiver) {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
-        }
-
-        public static GameObject Find(string name) {
-            foreach (GameObject go in Engine.World) {
-                if (go.activeInHierarchy && (go.name == name || go.transform.Path == name || go.transform.Path.EndsWith("/" + name))) return go;
-            }
-            return null;
         }
 
         public static GameObject FindGameObjectWithTag(string tag) {

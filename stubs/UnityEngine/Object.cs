@@ -25,10 +25,6 @@ namespace UnityEngine {
             return !ReferenceEquals(o, null) && !o.destroyed;
         }
 
-        public static implicit operator bool(Object o) {
-            return Alive(o);
-        }
-
         public static bool operator ==(Object a, Object b) {
             if (!Alive(a) && !Alive(b)) return true;
             return ReferenceEquals(a, b);

@@ -9,14 +9,11 @@ namespace UnityEngine {
     public class Texture2D : Texture {}
 
     public class Material : Object {
-        public Color color = Color.white;
         public Texture mainTexture;
     }
 
     public class Renderer : Component {
-        public bool enabled = true;
         public Material material = new Material();
-        public Material[] materials = new Material[0];
     }
 
     public class MeshRenderer : Renderer {}
@@ -28,17 +25,14 @@ namespace UnityEngine {
 
     public class GUITexture : GUIElement {
         public Color color = Color.white;
-        public Texture texture;
         public Rect pixelInset;
     }
 
     public class GUIText : GUIElement {
         public string text = "";
-        public Color color = Color.white;
     }
 
     public class Light : Behaviour {
-        public Color color = Color.white;
         public float intensity = 1f;
     }
 
@@ -48,7 +42,6 @@ namespace UnityEngine {
         public bool loop;
         private float playedAt = float.MinValue;
         public void Play() { playedAt = Time.time; }
-        public void Stop() { playedAt = float.MinValue; loop = false; }
         public bool IsAlive() { return loop || Time.time - playedAt < duration; }
     }
 
@@ -56,15 +49,7 @@ namespace UnityEngine {
         public bool emit = true;
     }
 
-    public class AudioClip : Object {}
-
-    public class AudioSource : Behaviour {
-        public AudioClip clip;
-        public float volume = 1f;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-    }
+    public class AudioSource : Behaviour {}
 
     public enum CameraClearFlags { Skybox = 1, Color = 2, Depth = 3, Nothing = 4 }
 
@@ -108,7 +93,6 @@ namespace UnityEngine {
     public struct RaycastHit {
         public Vector3 point;
         public Collider collider;
-        public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
 
     /// Rays hit the enabled box colliders of active objects, as axis-aligned boxes.
@@ -150,14 +134,12 @@ namespace UnityEngine {
 
     /// Reads a local file (file:// URL or path) at once.
     public class WWW {
-        public readonly byte[] bytes;
         private readonly string path;
         public bool isDone { get { return true; } }
         public Texture2D texture { get { return new Texture2D { name = Path.GetFileName(path) }; } }
 
         public WWW(string url) {
             path = url.StartsWith("file://") ? url.Substring(7) : url;
-            bytes = File.Exists(path) ? File.ReadAllBytes(path) : new byte[0];
         }
 
         public void Dispose() {}

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Transform (Unity 4): the parent/child hierarchy, local and world
-// position, rotation and scale, LookAt, Translate, Rotate, Find, GetChild, enumeration of children.
+// position, rotation and scale, LookAt, Find, GetChild, enumeration of children.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -56,8 +56,6 @@ namespace UnityEngine {
             get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
         }
 
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Vector3 TransformPoint(Vector3 p) {
@@ -70,22 +68,6 @@ namespace UnityEngine {
             return new Vector3(s.x == 0f ? 0f : local.x / s.x, s.y == 0f ? 0f : local.y / s.y, s.z == 0f ? 0f : local.z / s.z);
         }
 
-
-        public void Translate(Vector3 translation) {
-            position += rotation * translation;
-        }
-
-        public void Translate(Vector3 translation, Space relativeTo) {
-            position += relativeTo == Space.World ? translation : rotation * translation;
-        }
-
-        public void Rotate(Vector3 eulerAngles) {
-            localRotation = localRotation * Quaternion.Euler(eulerAngles);
-        }
-
-        public void Rotate(float x, float y, float z) {
-            Rotate(new Vector3(x, y, z));
-        }
 
         public void LookAt(Vector3 worldPosition) {
             LookAt(worldPosition, Vector3.up);
@@ -118,5 +100,4 @@ namespace UnityEngine {
         }
     }
 
-    public enum Space { World, Self }
 }
